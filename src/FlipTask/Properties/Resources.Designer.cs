@@ -1,0 +1,86 @@
+namespace FlipTask.Properties {
+    /// <summary>
+    ///   ローカライズされた文字列などを検索するための、厳密に型付けされたリソース クラスです。
+    /// </summary>
+    // このクラスは StronglyTypedResourceBuilder クラスが ResGen
+    // または Visual Studio のようなツールを使用して自動生成されました。
+    // メンバーを追加または削除するには、.ResX ファイルを編集して、/str オプションを指定して ResGen を
+    // 実行し直すか、または VS プロジェクトをビルドし直します。
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Resources() {
+        }
+        
+        /// <summary>
+        ///   このクラスで使用されるキャッシュされた ResourceManager インスタンスを返します。
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("FlipTask.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   すべてについて、現在のスレッドの CurrentUICulture プロパティをオーバーライドします
+        ///   現在のスレッドの CurrentUICulture プロパティをオーバーライドします。
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        /// <summary>
+        ///   dictionaryForm2 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string detailboxheight {
+            get {
+                return ResourceManager.GetString("detailboxheight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   dictionaryForm1 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string formheight {
+            get {
+                return ResourceManager.GetString("formheight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   dictionaryForm4 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string LocationPointheight {
+            get {
+                return ResourceManager.GetString("LocationPointheight", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   dictionaryForm3 に類似しているローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string sizebairitu {
+            get {
+                return ResourceManager.GetString("sizebairitu", resourceCulture);
+            }
+        }
+    }
+}

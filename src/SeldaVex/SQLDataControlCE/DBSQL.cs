@@ -1,0 +1,45 @@
+using System.Data;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+namespace SeldaVex.SQLDataControlCE
+{
+    /// <summary>
+    /// Helpers that build and run raw SQL text against a database file given by path.
+    /// </summary>
+    public class DBSQL
+    {
+        public string テーブル削除(string tablename)
+        {
+            // The table name is joined in as given, so it must be a plain identifier.
+            string sqlstr = "drop table " + tablename;
+
+
+            return sqlstr;
+        }
+
+        
+        /// <summary>
+        /// 受取ったSQLを実行する
+        /// </summary>
+        public void SQLクエリ実行(string dbpath, string sqlstr)
+        {
+            // The path is wrapped in single quotes, so it must not itself contain a quote.
+            string sqlcn = "Data Source = '" + dbpath + "'; LCID=1041; Password = YOUR_DB_PASSWORD; Encrypt = TRUE;";
+
+            System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(sqlcn);
+            System.Data.SqlClient.SqlCommand cmd;
+
+            // No try/finally here, so an exception from Open or Execute reaches the caller.
+            conn.Open();
+
+            cmd = new System.Data.SqlClient.SqlCommand(sqlstr, conn);
+            cmd.CommandType = System.Data.CommandType.Text;
+            cmd.ExecuteNonQuery();
+
+            //コネクションを閉じる
+            conn.Close();
+        }
+
+    }
+}
