@@ -362,6 +362,6 @@ namespace SeldaVex.SQLDataControlCE
       /// database locale, and Encrypt with Password protects the file, so every later connection
       /// must use this same text.
       /// </summary>
-      private string CONNECTION_STRINGBack = "'; LCID=1041; Password = DB_PASSWORD_PLACEHOLDER; Encrypt = TRUE;";
+      private string CONNECTION_STRINGBack = "'; LCID=1041; Password = YOUR_DB_PASSWORD; Encrypt = TRUE;";
   }//SQLDataControlくらす
 }
