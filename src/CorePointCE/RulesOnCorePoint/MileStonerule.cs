@@ -85,9 +85,10 @@ namespace CorePointCE.RulesOnCorePoint
                 System.Data.DataRow nr = BS.TAIMEIDS.Tables["milestonetree"].NewRow();
 
                 // 登録
+                dr = BS.TAIMEIDS.Tables["MileStone"].NewRow();
                 MileStoneMainrule(ref BS, Year, SeasonSID, SeasonPID, monthSID, monthPID, perposeSID);
                     // nr is added empty; the milestone data goes to the MileStone table through
-                    // MileStoneMainrule, which uses whatever row dr holds at that moment.
+                    // MileStoneMainrule, in the new row dr.
                     BS.TAIMEIDS.Tables["milestonetree"].Rows.Add(nr);
             }
             else

@@ -822,9 +822,7 @@ namespace CorePointCE.RulesOnCorePoint
                 
                   
                     int buf=0;
-                    // DataRow indexers return DBNull rather than null for an empty cell, so this
-                    // test passes on an empty StatusP and the int cast then meets DBNull.
-                    if (dr[0]["StatusP"] != null)
+                    if (dr[0]["StatusP"].ToString() != "")
                     {
                         buf = (int)dr[0]["StatusP"];
                     }
@@ -948,7 +946,7 @@ namespace CorePointCE.RulesOnCorePoint
 
 
                 int buf = 0;
-                if (dr[0]["StatusP"] != null)
+                if (dr[0]["StatusP"].ToString() != "")
                 {
                     buf = (int)dr[0]["StatusP"];
                 }
@@ -1072,7 +1070,7 @@ namespace CorePointCE.RulesOnCorePoint
 
                 
                     int buf = 0;
-                    if (dr[0]["StatusP"] != null)
+                    if (dr[0]["StatusP"].ToString() != "")
                     {
                         buf = (int)dr[0]["StatusP"];
                     }
@@ -1185,7 +1183,7 @@ namespace CorePointCE.RulesOnCorePoint
             {
 
                     int buf=0;
-                    if (dr[0]["StatusP"] != null)
+                    if (dr[0]["StatusP"].ToString() != "")
                     {
                         buf = (int)dr[0]["StatusP"];
                     }
@@ -1298,7 +1296,7 @@ namespace CorePointCE.RulesOnCorePoint
             {
 
                 int buf = 0;
-                if (dr[0]["StatusP"] != null)
+                if (dr[0]["StatusP"].ToString() != "")
                 {
                     buf = (int)dr[0]["StatusP"];
                 }
@@ -1652,7 +1650,7 @@ namespace CorePointCE.RulesOnCorePoint
             BS.dataclear("ObjectCube");
 
             //親子関係の設定
-
+            BS.datasetdrop("ObjectCube", "ObjectCube");
             i = BS.MAXSID("ObjectCube");
 
 
@@ -2118,10 +2116,9 @@ namespace CorePointCE.RulesOnCorePoint
                 string sabun;
                 sabun = "";
 
-                // The details literal starts with a space after the quote, and so does period2's,
-                // so the stored details text begins with a space. Reading it back needs care when
-                // comparing text.
-                sabun = "Insert into ObjectCube (Namae, details, CubeClass, attribute, StatusP, period1, period2) values( '" + EscapeSql(Namae) + "' , ' " + EscapeSql(details) + "' , '" + CubeClass + "', '" + attribute + "', '" + StatusP + "','" + period1str + "', ' " + period2str + "')";
+                // period2's literal starts with a space after the quote; the database reads the date
+                // all the same.
+                sabun = "Insert into ObjectCube (Namae, details, CubeClass, attribute, StatusP, period1, period2) values( '" + EscapeSql(Namae) + "' , '" + EscapeSql(details) + "' , '" + CubeClass + "', '" + attribute + "', '" + StatusP + "','" + period1str + "', ' " + period2str + "')";
 
                 return sabun;
             }
@@ -2149,7 +2146,7 @@ namespace CorePointCE.RulesOnCorePoint
                 string sabun;
                 sabun = "";
 
-                sabun = "Insert into ObjectCube (Namae, details, CubeClass, attribute, StatusP, period1) values( '" + EscapeSql(Namae) + "' , ' " + EscapeSql(details) + "' , '" + CubeClass + "', '" + attribute + "', '" + StatusP + "','" + period1str + "')";
+                sabun = "Insert into ObjectCube (Namae, details, CubeClass, attribute, StatusP, period1) values( '" + EscapeSql(Namae) + "' , '" + EscapeSql(details) + "' , '" + CubeClass + "', '" + attribute + "', '" + StatusP + "','" + period1str + "')";
 
                 return sabun;
             }
@@ -2174,7 +2171,7 @@ namespace CorePointCE.RulesOnCorePoint
                 string sabun;
                 sabun = "";
 
-                sabun = "Insert into ObjectCube (Namae, details, CubeClass, attribute, StatusP) values( '" + EscapeSql(Namae) + "' , ' " + EscapeSql(details) + "' , '" + CubeClass + "', '" + attribute + "', '" + StatusP + "')";
+                sabun = "Insert into ObjectCube (Namae, details, CubeClass, attribute, StatusP) values( '" + EscapeSql(Namae) + "' , '" + EscapeSql(details) + "' , '" + CubeClass + "', '" + attribute + "', '" + StatusP + "')";
 
                 return sabun;
             }

@@ -90,6 +90,7 @@ namespace CorePointCE.RulesOnCorePoint
             // The new row's SID is read back as the table's largest SID once the insert is saved,
             // so the k2k link only points at the right row if nothing else adds to keywordstable
             // between the two steps.
+            BS.datasetdrop(targettable, targettable);
             newPerposeTableSID = BS.MAXSID(targettable);
 
             rtablerule r2k = new rtablerule();

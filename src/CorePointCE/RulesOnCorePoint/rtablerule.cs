@@ -109,7 +109,7 @@ namespace CorePointCE.RulesOnCorePoint
         public void perpoaecnConnectCreate(ref BaseFormset BS, int ParentSID, int childSID)
         {
             // 依存関係に注意してください
-            targettable = "iktable";
+            targettable = "perposecntable";
             // 新規行追加
             dr = BS.TAIMEIDS.Tables[targettable].NewRow();
 

@@ -1,5 +1,5 @@
 using System.Data;
-using System.Data.SqlClient;
+using System.Data.SqlServerCe;
 using System.Windows.Forms;
 
 namespace SeldaVex.SQLDataControlCE
@@ -27,13 +27,13 @@ namespace SeldaVex.SQLDataControlCE
             // The path is wrapped in single quotes, so it must not itself contain a quote.
             string sqlcn = "Data Source = '" + dbpath + "'; LCID=1041; Password = YOUR_DB_PASSWORD; Encrypt = TRUE;";
 
-            System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(sqlcn);
-            System.Data.SqlClient.SqlCommand cmd;
+            SqlCeConnection conn = new SqlCeConnection(sqlcn);
+            SqlCeCommand cmd;
 
             // No try/finally here, so an exception from Open or Execute reaches the caller.
             conn.Open();
 
-            cmd = new System.Data.SqlClient.SqlCommand(sqlstr, conn);
+            cmd = new SqlCeCommand(sqlstr, conn);
             cmd.CommandType = System.Data.CommandType.Text;
             cmd.ExecuteNonQuery();
 

@@ -80,6 +80,26 @@ namespace SeldaVex.SQLDataControlCE
                  
     }
 
+    /// <summary>
+    /// CorePointの各テーブルを作る。DBStartUpforInfoBoxの後に起動させる
+    /// </summary>
+    public void DBStartUpforCorePoint(String dbpath)
+    {
+        string dbResourcePath = "Data Source = '" + dbpath + CONNECTION_STRINGBack;
+
+                 SqlCeConnection con = new SqlCeConnection(dbResourcePath);
+                 SqlCeCommand cmd;
+
+                 con.Open();
+                 foreach (string CommandString in CorePointテーブル作成SQL文())
+                 {
+                     cmd = new SqlCeCommand(CommandString, con);
+                     cmd.CommandType = CommandType.Text;
+                     cmd.ExecuteNonQuery();
+                 }
+                 con.Close();
+    }
+
     //SYDATRO3.0.86より、設定ボックスを作成。
 
       public void DBSettingtablemake086(String dbpath)
@@ -313,6 +333,48 @@ namespace SeldaVex.SQLDataControlCE
       }
 
       #endregion
+
+      private static string[] CorePointテーブル作成SQL文()
+      {
+          // Only the columns that CorePointCE and DataRelation read or write.
+          return new string[] {
+              @"CREATE TABLE Pickuptable(
+			SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL,
+			tablename nvarchar(80) NULL,
+			LinkSID int NULL,
+			targetdate datetime NULL,
+			CubeClass int NULL,
+			attribute int NULL)",
+              @"CREATE TABLE MileStone(
+			SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL,
+			Year int NULL,
+			SeasonSID int NULL,
+			SeasonPID int NULL,
+			monthSID int NULL,
+			monthPID int NULL,
+			PID int NULL)",
+              @"CREATE TABLE p2ptable(
+			SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL,
+			PID int NULL,
+			CID int NULL)",
+              @"CREATE TABLE perposecntable(
+			SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL,
+			KID int NULL,
+			PID int NULL)",
+              @"CREATE TABLE situationtable(
+			SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL,
+			Namae nvarchar(80) NULL,
+			Parent int NULL)",
+              "CREATE TABLE answertable(SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL)",
+              "CREATE TABLE cp2cptable(SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL)",
+              "CREATE TABLE Userstable(SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL)",
+              "CREATE TABLE Usr2wshtable(SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL)",
+              "CREATE TABLE w2wptable(SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL)",
+              "CREATE TABLE wishparenttable(SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL)",
+              "CREATE TABLE wishtable(SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL)",
+              "CREATE TABLE wsh2atable(SID int PRIMARY KEY IDENTITY(1000,1) NOT NULL)",
+          };
+      }
 
 
 
