@@ -9,19 +9,12 @@ namespace FlipTask.Tests
 {
     public class DataAccessTests
     {
-        public static void NewDatabase()
-        {
-            DBSetting setting = new DBSetting();
-            setting.DBStartUpforInfoBox(Ui.Db);
-            setting.DBSettingtablemake086(Ui.Db);
-        }
-
         [Fact]
         public void RowsSavedThroughTheDataSetAreNumberedDefaultedChangedAndDeleted()
         {
             using (new TempFolder())
             {
-                NewDatabase();
+                Ui.NewDatabase();
                 BaseFormset bs = new BaseFormset();
                 bs.datasetdrop("keywordstable", "keywordstable");
                 DataRow row = bs.TAIMEIDS.Tables["keywordstable"].NewRow();
@@ -54,7 +47,7 @@ namespace FlipTask.Tests
         {
             using (new TempFolder())
             {
-                NewDatabase();
+                Ui.NewDatabase();
                 BaseFormsetDV bv = new BaseFormsetDV();
                 Assert.True(new CeConnection().InsertSQL2("Insert into ObjectCube (Namae, period1, period2, Updatedate) values('a', '2024/3/5', ' 2024/3/5', '2024/12/01')"));
                 bv.dvfilter = "SID = 1005";
@@ -79,6 +72,24 @@ namespace FlipTask.Tests
                 Assert.Null(bs.TAIMEIDS.Tables["ObjectCube"]);
                 Assert.Contains("同時アクセスエラー", d.Seen[0]);
                 Assert.Throws<System.IO.IOException>(() => new DBSetting().DBStartUpforInfoBox(Ui.Db));
+            }
+        }
+
+        [Fact]
+        public void DBSQLRunsAStatementAndDropsATable()
+        {
+            using (new TempFolder())
+            {
+                Ui.NewDatabase();
+                DBSQL sql = new DBSQL();
+                sql.SQLクエリ実行(Ui.Db, "Update ObjectCube set Namae = 'run' where SID = 1002");
+                Assert.Equal("run", Ui.Load("ObjectCube").Select("SID = 1002")[0]["Namae"]);
+                sql.SQLクエリ実行(Ui.Db, sql.テーブル削除("k2ktable"));
+                using (Dialogs d = new Dialogs())
+                {
+                    Assert.Null(Ui.Load("k2ktable"));
+                    Assert.Single(d.Seen);
+                }
             }
         }
     }

@@ -122,6 +122,13 @@ namespace FlipTask.Tests
             return form;
         }
 
+        public static void NewDatabase()
+        {
+            DBSetting setting = new DBSetting();
+            setting.DBStartUpforInfoBox(Db);
+            setting.DBSettingtablemake086(Db);
+        }
+
         /// <summary>Reads the database file as a new BaseFormset does.</summary>
         public static DataTable Load(string table)
         {
