@@ -1129,6 +1129,7 @@ namespace FlipTask
             // Windows フォーム デザイナ サポートに必要です
             //
             InitializeComponent();
+            ラベルのマウスをパネルへ(topLabel, this.topPanel_MouseDown, null, null);
         }
 
         /// <summary>
@@ -1982,6 +1983,8 @@ namespace FlipTask
             panelBox[i].MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseDown);
             panelBox[i].MouseUp += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseUp);
             panelBox[i].MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseMove);
+            ラベルのマウスをパネルへ(titlecheckBox[i], this.panelBox_MouseDown, this.panelBox_MouseMove, this.panelBox_MouseUp);
+            ラベルのマウスをパネルへ(detailPanaelBox[i], this.panelBox_MouseDown, this.panelBox_MouseMove, this.panelBox_MouseUp);
 
             // Add order matters for docking. WinForms docks controls from the back of the z-order,
             // so downLinePanelBox, added last, takes the bottom first. titlecheckBox, added after
@@ -2027,6 +2030,23 @@ namespace FlipTask
         }
 
         /// <summary>
+        /// On the device a Label passes the stylus on to the panel under it; desktop WinForms gives
+        /// the mouse to the Label, so its events are handed on here, with the panel as sender and
+        /// the point in the panel's own coordinates.
+        /// </summary>
+        private void ラベルのマウスをパネルへ(Label label, MouseEventHandler down, MouseEventHandler move, MouseEventHandler up)
+        {
+            label.MouseDown += delegate(object sender, MouseEventArgs e) { down(label.Parent, パネル座標(label, e)); };
+            if (move != null) label.MouseMove += delegate(object sender, MouseEventArgs e) { move(label.Parent, パネル座標(label, e)); };
+            if (up != null) label.MouseUp += delegate(object sender, MouseEventArgs e) { up(label.Parent, パネル座標(label, e)); };
+        }
+
+        private static MouseEventArgs パネル座標(Control label, MouseEventArgs e)
+        {
+            return new MouseEventArgs(e.Button, e.Clicks, e.X + label.Left, e.Y + label.Top, e.Delta);
+        }
+
+        /// <summary>
         /// Used for SIDs that had no panel yet. panelBoxRows[retu] and panelSID are set before
         /// PanelBoxbuild runs, so PanelBoxbuild finds the panel in a row and loads it by SID rather
         /// than by view index.
@@ -2063,6 +2083,8 @@ namespace FlipTask
             panelBox[i].MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseDown);
             panelBox[i].MouseUp += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseUp);
             panelBox[i].MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseMove);
+            ラベルのマウスをパネルへ(titlecheckBox[i], this.panelBox_MouseDown, this.panelBox_MouseMove, this.panelBox_MouseUp);
+            ラベルのマウスをパネルへ(detailPanaelBox[i], this.panelBox_MouseDown, this.panelBox_MouseMove, this.panelBox_MouseUp);
 
             panelBox[i].Controls.Add(this.lightPanel[i]);
             panelBox[i].Controls.Add(this.detailPanaelBox[i]);
@@ -4592,11 +4614,11 @@ namespace FlipTask
 
             if (this.TaskOnlyItem.Checked)
             {
-                this.attributecombo.SelectedIndex = 1;
+                this.attributecombo.SelectedIndex = 0;
             }
             else if (this.InfoOnlyMenuItem.Checked)
             {
-                this.attributecombo.SelectedIndex = 0;
+                this.attributecombo.SelectedIndex = 1;
             }
             else if (this.enjoytaskmenuItem.Checked)
             {
@@ -4833,6 +4855,7 @@ namespace FlipTask
                 InputPanel.BringToFront();
                 InputPanel.SuspendLayout();
                 logic動作check = true;
+                combobox初期表示();
                 InputMenuSet();
                 InputPanel.ResumeLayout();
                 NamaeTextBox.Focus();

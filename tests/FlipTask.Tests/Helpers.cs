@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -135,6 +136,84 @@ namespace FlipTask.Tests
             BaseFormset bs = new BaseFormset();
             bs.datasetdrop(table, table);
             return bs.TAIMEIDS.Tables[table];
+        }
+
+        /// <summary>Waits until no animation owns the layout.</summary>
+        public static void Settle(global::FlipTask.FlipTask form)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            Pump(100);
+            while (DateTime.Now < end && (form.logic動作check || form.roundCheck || Timers(form)))
+                Pump(20);
+            Pump(100);
+        }
+
+        static bool Timers(global::FlipTask.FlipTask form)
+        {
+            foreach (string name in new[] { "timerPanelBox", "timerPanelBoxClear", "timerPanelBoxtume", "timerPanelBoxbiido", "timerPanelBox高速移動", "timerPanelBoxAge", "timerPanelBoxmindleveltume", "timerInputBox", "timerControlPanel", "timerDataset", "timer処理待ち" })
+                if (((System.Windows.Forms.Timer)Get(form, name)).Enabled) return true;
+            return false;
+        }
+
+        static void Mouse(Control c, string what, int x, int y)
+        {
+            Call(c, "On" + what, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        }
+
+        /// <summary>A tap on a panel's title label, as the stylus gives it.</summary>
+        public static void Tap(global::FlipTask.FlipTask form, int row)
+        {
+            Label title = form.titlecheckBox[form.panelBoxRows[row]];
+            Mouse(title, "MouseDown", 50, 5);
+            Mouse(title, "MouseUp", 52, 6);
+            Settle(form);
+        }
+
+        /// <summary>Presses on a panel's detail label, moves by (dx, dy) and lets go.</summary>
+        public static void Swipe(global::FlipTask.FlipTask form, int row, int dx, int dy)
+        {
+            Label detail = form.detailPanaelBox[form.panelBoxRows[row]];
+            Mouse(detail, "MouseDown", 20, 5);
+            Point screen = detail.PointToScreen(new Point(20 + dx, 5 + dy));
+            Cursor.Position = screen;
+            Mouse(detail, "MouseMove", 20 + dx, 5 + dy);
+            Pump(50);
+            Mouse(detail, "MouseUp", 20 + dx, 5 + dy);
+            Settle(form);
+        }
+
+        public static void Click(global::FlipTask.FlipTask form, string menuItem)
+        {
+            ((MenuItem)Get(form, menuItem)).PerformClick();
+            Settle(form);
+        }
+
+        public static void Key(global::FlipTask.FlipTask form, Keys key)
+        {
+            Call(form, "OnKeyDown", new KeyEventArgs(key));
+            Settle(form);
+        }
+
+        /// <summary>The SIDs of the shown rows, top to bottom.</summary>
+        public static List<int> Rows(global::FlipTask.FlipTask form)
+        {
+            List<int> sids = new List<int>();
+            foreach (int panel in form.panelBoxRows)
+                if (panel > -1 && form.panelBox[panel].Visible) sids.Add(form.panelSID[panel]);
+            return sids;
+        }
+
+        public static int Selected(global::FlipTask.FlipTask form)
+        {
+            int panel = (int)Get(form, "selectpanelnumber");
+            return panel < 0 ? -1 : form.panelSID[panel];
+        }
+
+        /// <summary>A new database with the first start's questions answered, and the form on it.</summary>
+        public static global::FlipTask.FlipTask FirstStart()
+        {
+            using (new Dialogs(DialogResult.Yes, DialogResult.OK))
+                return Start();
         }
     }
 }
