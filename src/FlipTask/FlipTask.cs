@@ -1625,13 +1625,14 @@ namespace FlipTask
             }
 
 
-            // A panel with no row yet is built from the view row whose index equals its panel
-            // number. That holds during the first build, where panelBoxRows[i] = i is set only
-            // after the panel is built. A panel that has a row is refreshed from the rows looked
-            // up by its SID. Any result other than exactly one row leaves it unchanged.
+            // A panel with no row and no SID yet is built from the view row whose index equals its
+            // panel number. That holds during the first build, where panelBoxRows[i] = i is set
+            // only after the panel is built. Any other panel, one that has a row or one swiped
+            // away or filtered out, is refreshed from the rows looked up by its SID. Any result
+            // other than exactly one row leaves it unchanged.
             int rows = Array.IndexOf<int>(panelBoxRows, panelnum);
 
-            if (rows == -1)
+            if (rows == -1 && panelSID[panelnum] == 0)
             {
 
                 rows = panelnum;
@@ -5029,6 +5030,9 @@ namespace FlipTask
                 if (sidlabelText.ToString() != "" || sidlabelText != -1)
                 {
                     OR.LookUpSet(ref BV, sidlabelText);
+                    // LookUpSet writes through SQL only; reload so that a delete or a drag that
+                    // saves the cached rows next does not meet a stale row.
+                    ObjectCubeDatatableSet();
                 }
                 InputMenuSet();
             }
