@@ -3890,7 +3890,7 @@ namespace FlipTask
 
         /// <summary>
         /// Dragging works only in priority sort (moveset 1) and only while no animation runs. The
-        /// panel follows the screen mouse Y, offset by InputPanel's Y and by the press point
+        /// panel follows the mouse Y in the form, offset by InputPanel's Y and by the press point
         /// StartY. nowMoveRowsAgeID is the row under the panel's top edge: scrolled 60, panel Y 45
         /// and row height 30 give (60 + 45) / 30 = 3. State 2 tells MouseUp that this was a drag.
         /// </summary>
@@ -3908,7 +3908,7 @@ namespace FlipTask
                             if (moveset == 1)
                             {
                                 panelBox[selectmovepanelnumber].Location =
-                                    new Point(0, Control.MousePosition.Y - this.InputPanel.Location.Y - 50 - this.StartY);
+                                    new Point(0, this.PointToClient(Control.MousePosition).Y - this.InputPanel.Location.Y - this.StartY);
 
                                 nowMoveRowsAgeID = (this.ObjectPanel.AutoScrollPosition.Y * -1 + panelBox[selectmovepanelnumber].Location.Y)
                                                     / LocationPoint幅指定;
