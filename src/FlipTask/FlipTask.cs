@@ -2033,13 +2033,14 @@ namespace FlipTask
         /// <summary>
         /// On the device a Label passes the stylus on to the panel under it; desktop WinForms gives
         /// the mouse to the Label, so its events are handed on here, with the panel as sender and
-        /// the point in the panel's own coordinates.
+        /// the point in the panel's own coordinates. Only the left button stands for the stylus;
+        /// a right click is left to the context menu, as tap-and-hold on the device.
         /// </summary>
         private void ラベルのマウスをパネルへ(Label label, MouseEventHandler down, MouseEventHandler move, MouseEventHandler up)
         {
-            label.MouseDown += delegate(object sender, MouseEventArgs e) { down(label.Parent, パネル座標(label, e)); };
-            if (move != null) label.MouseMove += delegate(object sender, MouseEventArgs e) { move(label.Parent, パネル座標(label, e)); };
-            if (up != null) label.MouseUp += delegate(object sender, MouseEventArgs e) { up(label.Parent, パネル座標(label, e)); };
+            label.MouseDown += delegate(object sender, MouseEventArgs e) { if (e.Button == MouseButtons.Left) down(label.Parent, パネル座標(label, e)); };
+            if (move != null) label.MouseMove += delegate(object sender, MouseEventArgs e) { if (e.Button == MouseButtons.Left) move(label.Parent, パネル座標(label, e)); };
+            if (up != null) label.MouseUp += delegate(object sender, MouseEventArgs e) { if (e.Button == MouseButtons.Left) up(label.Parent, パネル座標(label, e)); };
         }
 
         private static MouseEventArgs パネル座標(Control label, MouseEventArgs e)
@@ -2797,8 +2798,11 @@ namespace FlipTask
                 if ((roundCheck == false) && (targetRowskousoku > 0))
                 {
 
+                    // The panel goes to the row that holds it, or to the last row while it still
+                    // sits in the slot past the end, which gap closing empties.
                     targetRowskousoku = Array.IndexOf<int>(panelBoxRows, selectpanelkousokunumber);
-                    targetLocationYkousoku = LocationPoint幅指定 * (targetRowskousoku - 1) + this.ObjectPanel.AutoScrollPosition.Y;
+                    if (targetRowskousoku == BV.TAIMEIDV.Count) targetRowskousoku--;
+                    targetLocationYkousoku = LocationPoint幅指定 * targetRowskousoku + this.ObjectPanel.AutoScrollPosition.Y;
                     panelBox[selectpanelkousokunumber].Location = new System.Drawing.Point(0, targetLocationYkousoku);
 
                 }

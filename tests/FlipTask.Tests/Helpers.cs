@@ -194,12 +194,18 @@ namespace FlipTask.Tests
             Settle(form);
         }
 
-        /// <summary>The SIDs of the shown rows, top to bottom.</summary>
+        /// <summary>The SIDs of the shown rows, top to bottom; each panel must stand at its row.</summary>
         public static List<int> Rows(global::FlipTask.FlipTask form)
         {
             List<int> sids = new List<int>();
-            foreach (int panel in form.panelBoxRows)
-                if (panel > -1 && form.panelBox[panel].Visible) sids.Add(form.panelSID[panel]);
+            int scroll = ((Panel)Get(form, "ObjectPanel")).AutoScrollPosition.Y;
+            for (int row = 0; row < form.panelBoxRows.Length; row++)
+            {
+                int panel = form.panelBoxRows[row];
+                if (panel < 0 || !form.panelBox[panel].Visible) continue;
+                Assert.Equal(row * form.LocationPoint幅指定 + scroll, form.panelBox[panel].Location.Y);
+                sids.Add(form.panelSID[panel]);
+            }
             return sids;
         }
 
