@@ -5965,7 +5965,16 @@ namespace FlipTask
 
         private void menuItem5_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.taskapp.example/2008/", null);
+            try
+            {
+                Process.Start("http://www.taskapp.example/2008/", null);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // Mono on Linux has no shell handler for an address with a path: hand it to the
+                // desktop's URL opener.
+                Process.Start("xdg-open", "http://www.taskapp.example/2008/");
+            }
         }
 
 
