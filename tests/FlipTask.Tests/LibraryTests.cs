@@ -93,7 +93,7 @@ namespace FlipTask.Tests
             kr.MilestoneSetfromPerpose(ref BS, goal);
             Reload();
             list.OnPerposeListUpComplete(ref BS);
-            Assert.Equal(1, list.customlistDV.Count);
+            Assert.Single(list.customlistDV);
             Assert.Equal(20, BS.TAIMEIDS.Tables["keywordstable"].Select("SID = " + goal)[0]["attribute"]);
             kr.TaskListUpCompletefromPerpose(ref BS, goal);
             Assert.Equal(30, Ui.Load("keywordstable").Select("SID = " + goal)[0]["attribute"]);
@@ -155,7 +155,7 @@ namespace FlipTask.Tests
             new tempGUILogic().selectItemComplete(ref BS, tasks);
             tasks.TaskMode = 5;
             tasks.refreshtaskList(ref BS);
-            Assert.Equal(1, tasks.customlistDV.Count);
+            Assert.Single(tasks.customlistDV);
             CheckBox check = new CheckBox();
             int checkId = 0;
             tasks.CheckfromcustomList(ref BS, tasks, ref check, ref checkId);

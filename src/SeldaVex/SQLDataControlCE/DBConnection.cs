@@ -15,7 +15,8 @@ namespace SeldaVex.SQLDataControlCE
 
         public DBConnection()
         {
-            // The server is named in the using program's configuration, under connectionStrings "DBConnection".
+            // The server is named in the using program's configuration file, in its
+            // connectionStrings entry "DBConnection".
             myConn = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["DBConnection"].ConnectionString);
         }
 
