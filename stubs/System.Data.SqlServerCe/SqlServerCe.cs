@@ -30,9 +30,13 @@ namespace System.Data.SqlServerCe
             Password = b.ContainsKey("Password") ? (string)b["Password"] : "";
         }
 
-        internal static SqliteConnection OpenFile(string path, bool create)
+        static SqlCeConnection()
         {
             SqliteFunction.RegisterFunction(typeof(CeDate));
+        }
+
+        internal static SqliteConnection OpenFile(string path, bool create)
+        {
             SqliteConnection c = new SqliteConnection("Data Source=" + path + (create ? "" : ";FailIfMissing=True"));
             c.Open();
             return c;
