@@ -18,6 +18,7 @@ namespace FlipTask.Tests
         readonly TempFolder folder = new TempFolder();
         BaseFormset BS = new BaseFormset();
         BaseFormsetDV BV = new BaseFormsetDV();
+        readonly Form host = new Form();
 
         public LibraryTests()
         {
@@ -28,7 +29,15 @@ namespace FlipTask.Tests
 
         public void Dispose()
         {
+            host.Dispose();
             folder.Dispose();
+        }
+
+        /// <summary>Controls go on one form that the test disposes.</summary>
+        T Hosted<T>(T control) where T : Control
+        {
+            host.Controls.Add(control);
+            return control;
         }
 
         void Reload()
@@ -66,7 +75,7 @@ namespace FlipTask.Tests
             Assert.Equal(new object[] { 1010, 1011 }, new[] { BS.TAIMEIDS.Tables["k2ktable"].Rows[0]["CID"], BS.TAIMEIDS.Tables["k2ktable"].Rows[1]["CID"] });
             Assert.Equal(1, BS.TAIMEIDS.Tables["keywordstable"].Select("SID = 1011")[0]["CubeClass"]);
 
-            customlistbox list = new customlistbox();
+            customlistbox list = Hosted(new customlistbox());
             list.OnPerposefromParentPerpose(ref BS, goal.ToString());
             Assert.Equal(2, list.customlistDV.Count);
             list.OnPerposeAll(ref BS);
@@ -86,7 +95,7 @@ namespace FlipTask.Tests
         {
             keywordstablerule kr = new keywordstablerule();
             int goal = Goals(11);
-            customlistbox list = new customlistbox();
+            customlistbox list = Hosted(new customlistbox());
             list.OnPerposeListUpComplete(ref BS);
             Assert.Equal(2, list.customlistDV.Count);
 
@@ -104,8 +113,7 @@ namespace FlipTask.Tests
             kr.MileStoneClearfromPerpose(ref BS, goal);
             Assert.Equal(10, Ui.Load("keywordstable").Select("SID = " + goal)[0]["attribute"]);
 
-            ComboBox goals = new ComboBox(), cost = new ComboBox();
-            new Form().Controls.AddRange(new Control[] { goals, cost });
+            ComboBox goals = Hosted(new ComboBox()), cost = Hosted(new ComboBox());
             customCombbox combo = new customCombbox();
             combo.costSet(ref cost);
             combo.ComboboxDropfromOpenList(ref BS, 10, ref goals);
@@ -123,14 +131,14 @@ namespace FlipTask.Tests
             int first = Task(goal, "first"), second = Task(goal, "second");
             Assert.Equal(new object[] { first, second }, new[] { BS.TAIMEIDS.Tables["iktable"].Rows[0]["ISID"], BS.TAIMEIDS.Tables["iktable"].Rows[1]["ISID"] });
 
-            TaskcustomlistBox tasks = new TaskcustomlistBox();
+            TaskcustomlistBox tasks = Hosted(new TaskcustomlistBox());
             tasks.TaskListupfromPerpose(ref BS, goal.ToString());
             Assert.Equal(2, tasks.customlistDV.Count);
 
             new tempGUILogic().TaskOnOff(ref BS, 1, first);
             DataView dv = new DataView();
             new tempGUILogic().ObjectCubefromOpenperpose(ref BS, ref dv, goal.ToString());
-            ProgressBar bar = new ProgressBar();
+            ProgressBar bar = Hosted(new ProgressBar());
             new tempGUILogic().barpercentSet(ref dv, ref bar, 30);
             Assert.Equal(50, bar.Value);
         }
@@ -143,10 +151,8 @@ namespace FlipTask.Tests
             int first = Task(goal, "first"), second = Task(goal, "second");
             new ObjectCuberule().PickupTodayTask(ref BS, second);
             Reload();
-            TaskcustomlistBox tasks = new TaskcustomlistBox();
-            Form form = new Form();
-            form.Controls.Add(tasks);
-            form.Show();
+            TaskcustomlistBox tasks = Hosted(new TaskcustomlistBox());
+            host.Show();
 
             tasks.TaskMode = 1;
             tasks.refreshtaskList(ref BS);
@@ -156,7 +162,7 @@ namespace FlipTask.Tests
             tasks.TaskMode = 5;
             tasks.refreshtaskList(ref BS);
             Assert.Single(tasks.customlistDV);
-            CheckBox check = new CheckBox();
+            CheckBox check = Hosted(new CheckBox());
             int checkId = 0;
             tasks.CheckfromcustomList(ref BS, tasks, ref check, ref checkId);
             Assert.True(check.Checked);
@@ -178,7 +184,6 @@ namespace FlipTask.Tests
             Assert.Empty(BS.TAIMEIDS.Tables["ObjectCube"].Select("SID = " + second));
             Assert.Empty(BS.TAIMEIDS.Tables["iktable"].Select("ISID = " + second));
             Assert.Empty(BS.TAIMEIDS.Tables["Pickuptable"].Rows);
-            form.Dispose();
         }
 
         [Fact]
@@ -186,10 +191,8 @@ namespace FlipTask.Tests
         {
             int goal = Goals(10);
             int first = Task(goal, "first"), second = Task(goal, "second");
-            TaskcustomlistBox tasks = new TaskcustomlistBox();
-            Form form = new Form();
-            form.Controls.Add(tasks);
-            form.Show();
+            TaskcustomlistBox tasks = Hosted(new TaskcustomlistBox());
+            host.Show();
             tasks.TaskMode = 2;
             tasks.TaskListupOnObjectCube(ref BS);
             tasks.Focus();
@@ -202,7 +205,6 @@ namespace FlipTask.Tests
             Assert.Equal(2, BS.TAIMEIDS.Tables["Pickuptable"].Rows.Count);
             tasks.todaytaskListUp(ref BS);
             Assert.Equal(2, tasks.customlistDV.Count);
-            form.Dispose();
         }
 
         [Fact]
@@ -389,8 +391,7 @@ namespace FlipTask.Tests
             Assert.Equal(2, new sortRow().RowsortfromSID(ref BS.TAIMEIDS, "ObjectCube", 1002).Length + new sortRow().RowsortfromSID(ref BS.TAIMEIDS, "ObjectCube", 1001).Length);
             Assert.Empty(new sortRow().RowsortfromSID(ref BS.TAIMEIDS, "ObjectCube", -1));
 
-            ListBox list = new ListBox();
-            new Form().Controls.Add(list);
+            ListBox list = Hosted(new ListBox());
             Assert.Equal(1, new basecheck().ListboxSelecterror(list));
             Assert.Equal(-1, new sortSID().SIDgetfromListBox(list));
             CorepointDataView view = new CorepointDataView();
