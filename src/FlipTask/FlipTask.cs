@@ -2038,14 +2038,18 @@ namespace FlipTask
         /// </summary>
         private void ラベルのマウスをパネルへ(Label label, MouseEventHandler down, MouseEventHandler move, MouseEventHandler up)
         {
-            label.MouseDown += delegate(object sender, MouseEventArgs e) { if (e.Button == MouseButtons.Left) down(label.Parent, パネル座標(label, e)); };
-            if (move != null) label.MouseMove += delegate(object sender, MouseEventArgs e) { if (e.Button == MouseButtons.Left) move(label.Parent, パネル座標(label, e)); };
-            if (up != null) label.MouseUp += delegate(object sender, MouseEventArgs e) { if (e.Button == MouseButtons.Left) up(label.Parent, パネル座標(label, e)); };
+            label.MouseDown += パネルへ渡す(label, down);
+            if (move != null) label.MouseMove += パネルへ渡す(label, move);
+            if (up != null) label.MouseUp += パネルへ渡す(label, up);
         }
 
-        private static MouseEventArgs パネル座標(Control label, MouseEventArgs e)
+        private static MouseEventHandler パネルへ渡す(Label label, MouseEventHandler handler)
         {
-            return new MouseEventArgs(e.Button, e.Clicks, e.X + label.Left, e.Y + label.Top, e.Delta);
+            return delegate(object sender, MouseEventArgs e)
+            {
+                if (e.Button == MouseButtons.Left)
+                    handler(label.Parent, new MouseEventArgs(e.Button, e.Clicks, e.X + label.Left, e.Y + label.Top, e.Delta));
+            };
         }
 
         /// <summary>

@@ -35,9 +35,9 @@ namespace System.Data.SqlServerCe
             SqliteFunction.RegisterFunction(typeof(CeDate));
         }
 
-        internal static SqliteConnection OpenFile(string path, bool create)
+        internal static SqliteConnection OpenFile(string path)
         {
-            SqliteConnection c = new SqliteConnection("Data Source=" + path + (create ? "" : ";FailIfMissing=True"));
+            SqliteConnection c = new SqliteConnection("Data Source=" + path);
             c.Open();
             return c;
         }
@@ -52,7 +52,7 @@ namespace System.Data.SqlServerCe
         {
             if (!File.Exists(DataSource))
                 throw new FileNotFoundException("The database file cannot be found.", DataSource);
-            Inner = OpenFile(DataSource, false);
+            Inner = OpenFile(DataSource);
             using (SqliteCommand c = new SqliteCommand("PRAGMA application_id", Inner))
             {
                 if (Convert.ToInt64(c.ExecuteScalar()) != PasswordId(Password))
@@ -152,7 +152,7 @@ namespace System.Data.SqlServerCe
         {
             if (File.Exists(settings.DataSource))
                 throw new IOException("The database file already exists: " + settings.DataSource);
-            using (SqliteConnection c = SqlCeConnection.OpenFile(settings.DataSource, true))
+            using (SqliteConnection c = SqlCeConnection.OpenFile(settings.DataSource))
             using (SqliteCommand cmd = new SqliteCommand("PRAGMA application_id = " + SqlCeConnection.PasswordId(settings.Password)
                 + "; CREATE TABLE ce_identity (tbl nvarchar PRIMARY KEY, seq int, step int)", c))
                 cmd.ExecuteNonQuery();

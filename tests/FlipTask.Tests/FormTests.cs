@@ -20,6 +20,15 @@ namespace FlipTask.Tests
             folder.Dispose();
         }
 
+        /// <summary>Changes the stored entries, then opens and closes one so the form reloads them.</summary>
+        void ChangeStored(params string[] statements)
+        {
+            foreach (string sql in statements)
+                new SeldaVex.SQLDataControlCE.CeConnection().InsertSQL2(sql);
+            Ui.Key(form, Keys.Enter);
+            Ui.Click(form, "CancelMenu");
+        }
+
         DataRow Entry(int sid)
         {
             return Ui.Load("ObjectCube").Select("SID = " + sid)[0];
@@ -39,9 +48,7 @@ namespace FlipTask.Tests
             Ui.Key(form, Keys.Up);
             Assert.Equal(1004, Ui.Selected(form));
 
-            new SeldaVex.SQLDataControlCE.CeConnection().InsertSQL2("Update ObjectCube set period2 = '2020/1/1' where SID = 1001");
-            Ui.Key(form, Keys.Enter);
-            Ui.Click(form, "CancelMenu");
+            ChangeStored("Update ObjectCube set period2 = '2020/1/1' where SID = 1001");
             Ui.Tap(form, 1);
             Assert.Equal(Color.Red, form.titlecheckBox[form.panelBoxRows[1]].ForeColor);
         }
@@ -133,9 +140,7 @@ namespace FlipTask.Tests
         [Fact]
         public void ASwipeRightFlicksAnEntryAwayAndItComesBack()
         {
-            new SeldaVex.SQLDataControlCE.CeConnection().InsertSQL2("Update ObjectCube set mindlevel = 5");
-            Ui.Key(form, Keys.Enter);
-            Ui.Click(form, "CancelMenu");
+            ChangeStored("Update ObjectCube set mindlevel = 5");
             Ui.Swipe(form, 0, 120, 0);
             Assert.Equal(new[] { 1001, 1004 }, Ui.Rows(form));
             Assert.Equal(4, Entry(1000)["mindlevel"]);
@@ -169,10 +174,8 @@ namespace FlipTask.Tests
         [Fact]
         public void SortsReorderTheListAndAreSaved()
         {
-            new SeldaVex.SQLDataControlCE.CeConnection().InsertSQL2("Update ObjectCube set period1 = '2030/1/2', mindlevel = 5 where SID = 1004");
-            new SeldaVex.SQLDataControlCE.CeConnection().InsertSQL2("Update ObjectCube set period1 = '2030/1/1' where SID = 1001");
-            Ui.Key(form, Keys.Enter);
-            Ui.Click(form, "CancelMenu");
+            ChangeStored("Update ObjectCube set period1 = '2030/1/2', mindlevel = 5 where SID = 1004",
+                "Update ObjectCube set period1 = '2030/1/1' where SID = 1001");
             Ui.Click(form, "period1to2menuItem");
             Assert.Equal(new[] { 1001, 1004 }, Ui.Rows(form));
             Assert.Equal(2, Ui.Load("settingtable").Rows[0]["sort"]);
@@ -186,9 +189,7 @@ namespace FlipTask.Tests
         [Fact]
         public void PriorityByDragAndByTheContextMenuKeepsItsPlace()
         {
-            new SeldaVex.SQLDataControlCE.CeConnection().InsertSQL2("Update ObjectCube set mindlevel = (1004 - SID) * 10");
-            Ui.Key(form, Keys.Enter);
-            Ui.Click(form, "CancelMenu");
+            ChangeStored("Update ObjectCube set mindlevel = (1004 - SID) * 10");
             Ui.Click(form, "mindlevelmenuItem");
             Assert.Equal(new[] { 1000, 1001, 1004 }, Ui.Rows(form));
             Ui.Tap(form, 2);
