@@ -592,6 +592,7 @@ namespace FlipTask
             this.topLabel.Name = "topLabel";
             this.topLabel.Size = new System.Drawing.Size(216, 13);
             this.topLabel.Text = "[タスク]一覧(期日順)";
+            this.topLabel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.topLabel_MouseDown);
             // 
             // InputPanel
             // 
@@ -1129,7 +1130,6 @@ namespace FlipTask
             // Windows フォーム デザイナ サポートに必要です
             //
             InitializeComponent();
-            ラベルのマウスをパネルへ(topLabel, this.topPanel_MouseDown, null, null);
         }
 
         /// <summary>
@@ -1984,8 +1984,8 @@ namespace FlipTask
             panelBox[i].MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseDown);
             panelBox[i].MouseUp += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseUp);
             panelBox[i].MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseMove);
-            ラベルのマウスをパネルへ(titlecheckBox[i], this.panelBox_MouseDown, this.panelBox_MouseMove, this.panelBox_MouseUp);
-            ラベルのマウスをパネルへ(detailPanaelBox[i], this.panelBox_MouseDown, this.panelBox_MouseMove, this.panelBox_MouseUp);
+            ラベルのマウスをパネルへ(titlecheckBox[i]);
+            ラベルのマウスをパネルへ(detailPanaelBox[i]);
 
             // Add order matters for docking. WinForms docks controls from the back of the z-order,
             // so downLinePanelBox, added last, takes the bottom first. titlecheckBox, added after
@@ -2036,20 +2036,48 @@ namespace FlipTask
         /// the point in the panel's own coordinates. Only the left button stands for the stylus;
         /// a right click is left to the context menu, as tap-and-hold on the device.
         /// </summary>
-        private void ラベルのマウスをパネルへ(Label label, MouseEventHandler down, MouseEventHandler move, MouseEventHandler up)
+        private void ラベルのマウスをパネルへ(Label label)
         {
-            label.MouseDown += パネルへ渡す(label, down);
-            if (move != null) label.MouseMove += パネルへ渡す(label, move);
-            if (up != null) label.MouseUp += パネルへ渡す(label, up);
+            label.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelLabel_MouseDown);
+            label.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelLabel_MouseMove);
+            label.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panelLabel_MouseUp);
         }
 
-        private static MouseEventHandler パネルへ渡す(Label label, MouseEventHandler handler)
+        private void panelLabel_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            return delegate(object sender, MouseEventArgs e)
+            if (e.Button == MouseButtons.Left)
             {
-                if (e.Button == MouseButtons.Left)
-                    handler(label.Parent, new MouseEventArgs(e.Button, e.Clicks, e.X + label.Left, e.Y + label.Top, e.Delta));
-            };
+                panelBox_MouseDown(((Label)sender).Parent, パネルへ渡す((Label)sender, e));
+            }
+        }
+
+        private void panelLabel_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                panelBox_MouseMove(((Label)sender).Parent, パネルへ渡す((Label)sender, e));
+            }
+        }
+
+        private void panelLabel_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                panelBox_MouseUp(((Label)sender).Parent, パネルへ渡す((Label)sender, e));
+            }
+        }
+
+        private void topLabel_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                topPanel_MouseDown(topPanel, パネルへ渡す(topLabel, e));
+            }
+        }
+
+        private MouseEventArgs パネルへ渡す(Label label, MouseEventArgs e)
+        {
+            return new MouseEventArgs(e.Button, e.Clicks, e.X + label.Left, e.Y + label.Top, e.Delta);
         }
 
         /// <summary>
@@ -2084,13 +2112,13 @@ namespace FlipTask
             titlecheckBox[i].Location = new System.Drawing.Point(0, 0);
             titlecheckBox[i].Name = "titlecheckBox" + i.ToString();
 
-            titlecheckBox[i].Size = new System.Drawing.Size(240 * sizeritu, 20 * sizeritu);
+            titlecheckBox[i].Size = new System.Drawing.Size(240 * sizeritu, 13 * sizeritu);
 
             panelBox[i].MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseDown);
             panelBox[i].MouseUp += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseUp);
             panelBox[i].MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelBox_MouseMove);
-            ラベルのマウスをパネルへ(titlecheckBox[i], this.panelBox_MouseDown, this.panelBox_MouseMove, this.panelBox_MouseUp);
-            ラベルのマウスをパネルへ(detailPanaelBox[i], this.panelBox_MouseDown, this.panelBox_MouseMove, this.panelBox_MouseUp);
+            ラベルのマウスをパネルへ(titlecheckBox[i]);
+            ラベルのマウスをパネルへ(detailPanaelBox[i]);
 
             panelBox[i].Controls.Add(this.lightPanel[i]);
             panelBox[i].Controls.Add(this.detailPanaelBox[i]);
@@ -2120,7 +2148,7 @@ namespace FlipTask
             this.detailPanaelBox[i].ForeColor = System.Drawing.SystemColors.ControlDark;
             this.detailPanaelBox[i].Location = new System.Drawing.Point(0, 30 * sizeritu + 30 * sizeritu);
             this.detailPanaelBox[i].Name = "detailPnaelBox" + i.ToString();
-            this.detailPanaelBox[i].Size = new System.Drawing.Size(240 * sizeritu, 20 * sizeritu);
+            this.detailPanaelBox[i].Size = new System.Drawing.Size(240 * sizeritu, 13 * sizeritu);
   
             PanelBoxbuild(i);
 
@@ -2805,7 +2833,10 @@ namespace FlipTask
                     // The panel goes to the row that holds it, or to the last row while it still
                     // sits in the slot past the end, which gap closing empties.
                     targetRowskousoku = Array.IndexOf<int>(panelBoxRows, selectpanelkousokunumber);
-                    if (targetRowskousoku == BV.TAIMEIDV.Count) targetRowskousoku--;
+                    if (targetRowskousoku == BV.TAIMEIDV.Count)
+                    {
+                        targetRowskousoku--;
+                    }
                     targetLocationYkousoku = LocationPoint幅指定 * targetRowskousoku + this.ObjectPanel.AutoScrollPosition.Y;
                     panelBox[selectpanelkousokunumber].Location = new System.Drawing.Point(0, targetLocationYkousoku);
 
@@ -4174,8 +4205,11 @@ namespace FlipTask
                 topLabel.Text = "やらなきゃいけないこと一覧";
                 this.TaskOnlyItem.Checked = true;
                 this.InfoOnlyMenuItem.Checked = false;
+                BV.finfoDBUpdate(0);
                 this.enjoytaskmenuItem.Checked = false;
+                BV.fenjoyDBUpdate(0);
                 this.ZettaiItemmenu.Checked = false;
+                BV.fzettaiDBUpdate(0);
                 Checkソートフィルター();
                 sortChangeによるDV数変更と並びかえ対応();
                 timerPanelBox入ってくるロジック();
@@ -4462,7 +4496,7 @@ namespace FlipTask
                 int DV_TAIME = BV.TAIMEIDV.Count;
                 for (int i = 0; i < panelBoxRows.Length; i++)
                 {
-                    if (panelBoxRows[i] > -1 && panelSID.Length > i)
+                    if (panelSID.Length > i)
                     {
                         System.Data.DataRow[] rowget = null;
                         rowget = OR.SelectDatarow(ref BV, panelSID[i]);
@@ -4529,7 +4563,7 @@ namespace FlipTask
         /// <summary>
         /// Closes the input panel. ChangeStatus 1 (new entry) reloads, rebuilds the rows and
         /// selects the panel whose SID equals BV.MAXSID("ObjectCube"). ChangeStatus 2 (edit)
-        /// reapplies the selected look and scrolls to it. The status is then reset to 0, so
+        /// rebuilds the selected panel's text, reapplies the selected look and scrolls to it. The status is then reset to 0, so
         /// repeated closes do nothing extra. A width change deferred by resize処理 is applied here.
         /// </summary>
         private void mainMenuSet()
@@ -4549,6 +4583,7 @@ namespace FlipTask
                 }
                 else if (ChangeStatus == 2)
                 {
+                    PanelBoxbuild(selectpanelnumber);
                     selectpanelBoxSet総合版();
                     TargetcursorPosition = TargetCursorPositionSet(selectRowsnumber);
                     timercursormove.Enabled = true;
@@ -5575,9 +5610,12 @@ namespace FlipTask
             else
             {
                 this.ZettaiItemmenu.Checked = false;
+                BV.fzettaiDBUpdate(0);
                 TaskOnlyItem.Checked = false;
+                BV.ftaskDBUpdate(0);
                 InfoOnlyMenuItem.Checked = true;
                 this.enjoytaskmenuItem.Checked = false;
+                BV.fenjoyDBUpdate(0);
                 BV.finfoDBUpdate(1);
                 Checkソートフィルター();
                 sortChangeによるDV数変更と並びかえ対応();
@@ -5613,9 +5651,12 @@ namespace FlipTask
                 {
 
                     InfoOnlyMenuItem.Checked = false;
+                    BV.finfoDBUpdate(0);
                     TaskOnlyItem.Checked = false;
+                    BV.ftaskDBUpdate(0);
                     enjoytaskmenuItem.Checked = true;
                     ZettaiItemmenu.Checked = false;
+                    BV.fzettaiDBUpdate(0);
                     Checkソートフィルター();
                     sortChangeによるDV数変更と並びかえ対応();
                     BV.fenjoyDBUpdate(1);
@@ -5793,8 +5834,11 @@ namespace FlipTask
             {
                 ZettaiItemmenu.Checked = true;
                 InfoOnlyMenuItem.Checked = false;
+                BV.finfoDBUpdate(0);
                 enjoytaskmenuItem.Checked = false;
+                BV.fenjoyDBUpdate(0);
                 TaskOnlyItem.Checked = false;
+                BV.ftaskDBUpdate(0);
                 Checkソートフィルター();
                 sortChangeによるDV数変更と並びかえ対応();
                 timerPanelBox入ってくるロジック();

@@ -51,6 +51,12 @@ namespace FlipTask.Tests
             ChangeStored("Update ObjectCube set period2 = '2020/1/1' where SID = 1001");
             Ui.Tap(form, 1);
             Assert.Equal(Color.Red, form.titlecheckBox[form.panelBoxRows[1]].ForeColor);
+
+            Ui.Click(form, "InfoOnlyMenuItem");
+            int made = form.panelBoxRows[0];
+            Assert.Equal(3, made);
+            Assert.Equal(form.titlecheckBox[0].Height, form.titlecheckBox[made].Height);
+            Assert.True(form.detailPanaelBox[made].Bottom <= form.downLinePanelBox[made].Top);
         }
 
         [Fact]
@@ -91,9 +97,7 @@ namespace FlipTask.Tests
             Assert.Equal("changed", Entry(1001)["Namae"]);
             Assert.Equal(4, Entry(1001)["attribute"]);
             Assert.Equal(1, Entry(1001)["Lookupcount"]);
-            Ui.Key(form, Keys.Down);
             Assert.Equal("changed", form.titlecheckBox[form.panelBoxRows[1]].Text);
-            Ui.Key(form, Keys.Up);
 
             Ui.Key(form, Keys.Enter);
             Assert.True(((Panel)Ui.Get(form, "InputPanel")).Visible);
@@ -167,8 +171,12 @@ namespace FlipTask.Tests
             Ui.Click(form, "NotPeriod1menuItem");
             Assert.Equal(new[] { 1001 }, Ui.Rows(form));
             Ui.Click(form, "TaskOnlyItem");
+            Assert.Equal(new[] { 1000, 1004 }, Ui.Rows(form));
             DataRow setting = Ui.Load("settingtable").Rows[0];
-            Assert.Equal(new object[] { true, true, true, 1, false, true, true }, new[] { setting["finfo"], setting["fenjoy"], setting["fzettai"], setting["fcomplete"], setting["fhoryu"], setting["fperiod"], setting["ftask"] });
+            Assert.Equal(new object[] { false, false, false, 1, false, true, true }, new[] { setting["finfo"], setting["fenjoy"], setting["fzettai"], setting["fcomplete"], setting["fhoryu"], setting["fperiod"], setting["ftask"] });
+            form.Close();
+            using (global::FlipTask.FlipTask again = Ui.Start())
+                Assert.Equal(new[] { 1000, 1004 }, Ui.Rows(again));
         }
 
         [Fact]
@@ -243,6 +251,14 @@ namespace FlipTask.Tests
             Ui.Click(form, "periodcheck");
             Assert.Equal(1, Ui.Load("settingtable").Rows[0]["vdetail"]);
             Assert.Equal("期限なし", form.detailPanaelBox[form.panelBoxRows[0]].Text);
+
+            Ui.Click(form, "InfoOnlyMenuItem");
+            Ui.Click(form, "periodcheck");
+            Assert.Equal("基本的にタスクには優先度と期限という二...", form.detailPanaelBox[form.panelBoxRows[0]].Text);
+            Ui.Click(form, "TaskOnlyItem");
+            Assert.Equal(new[] { 1000, 1004 }, Ui.Rows(form));
+            Assert.Equal("これはサンプルの通常タスクです。完了し...", form.detailPanaelBox[form.panelBoxRows[0]].Text);
+            Assert.Equal("情報や楽しみなことも表示されるよ!上の...", form.detailPanaelBox[form.panelBoxRows[1]].Text);
         }
 
         [Fact]
