@@ -107,9 +107,9 @@ namespace FlipTask.Tests
             kr.TaskListUpCompletefromPerpose(ref BS, goal);
             Assert.Equal(30, Ui.Load("keywordstable").Select("SID = " + goal)[0]["attribute"]);
             kr.TaskAllCompleteOnPerpose(ref BS, goal);
-            string filter = "";
-            kr.OpenPerposeComplete(ref BS.TAIMEIDS, ref filter);
-            Assert.Single(BS.TAIMEIDS.Tables["keywordstable"].Select(filter));
+            list.OnPerposeComplete(ref BS);
+            Assert.Single(list.customlistDV);
+            Assert.Equal(goal, list.customlistDV[0]["SID"]);
             kr.MileStoneClearfromPerpose(ref BS, goal);
             Assert.Equal(10, Ui.Load("keywordstable").Select("SID = " + goal)[0]["attribute"]);
 
@@ -213,14 +213,18 @@ namespace FlipTask.Tests
             int goal = Goals(10);
             MileStonerule ms = new MileStonerule();
             ms.CreateMileStone(ref BS, 2027, 0, 0, 0, 0, goal - 1);
+            ms.CreateMileStone(ref BS, 2027, 2, 0, 0, 0, goal);
             Reload();
             ms.milestoneSort(ref BS, "milestonetree");
-            new MileStonerule().CreateChangeMileStone(ref BS, 2026, 3, 0, 0, 0, goal);
+            new MileStonerule().CreateChangeMileStone(ref BS, 2026, 1, 0, 0, 0, goal);
+            new MileStonerule().CreateChangeMileStone(ref BS, 2028, 3, 0, 4, 0, goal - 2);
             Reload();
             ms.milestoneSort(ref BS, "milestonetree");
+            Assert.Equal(3, BS.TAIMEIDS.Tables["milestonetree"].Rows.Count);
             DataRow stored = BS.TAIMEIDS.Tables["milestonetree"].Select("PID = " + goal)[0];
-            Assert.Equal(2026, stored["Year"]);
-            Assert.Equal(3, stored["SeasonSID"]);
+            Assert.Equal(new object[] { 2026, 1 }, new[] { stored["Year"], stored["SeasonSID"] });
+            DataRow added = BS.TAIMEIDS.Tables["milestonetree"].Select("PID = " + (goal - 2))[0];
+            Assert.Equal(new object[] { 2028, 3, 4 }, new[] { added["Year"], added["SeasonSID"], added["monthSID"] });
             Assert.True(BS.TAIMEIDS.Tables["milestonetree"].Rows.IndexOf(stored) < BS.TAIMEIDS.Tables["milestonetree"].Rows.IndexOf(BS.TAIMEIDS.Tables["milestonetree"].Select("PID = " + (goal - 1))[0]));
 
             new keywordstablerule().MilestoneSetfromPerpose(ref BS, goal);
@@ -428,6 +432,7 @@ namespace FlipTask.Tests
             Assert.Equal(100, cr.mindlevelPointGet(ref BV, 1001));
             Reload();
             Assert.Equal(0, cr.mindlevelPointGet(ref BS, 1000));
+            Assert.Equal(0, cr.mindlevelPointGet(ref BS, 1002));
         }
     }
 }

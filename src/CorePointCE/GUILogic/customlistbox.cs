@@ -120,7 +120,7 @@ namespace CorePointCE.GUILogic{
         public void OnPerposeComplete(ref BaseFormset BS) {
             keywordstablerule kr = new keywordstablerule();
             kr.OpenPerposeComplete(ref BS.TAIMEIDS, ref dvfilter);
-            ListboxSet(ref BS, "keywordstable", "", "mindlevel DESC");
+            ListboxSet(ref BS, "keywordstable", dvfilter, "mindlevel DESC");
         }
 
         /// <summary>

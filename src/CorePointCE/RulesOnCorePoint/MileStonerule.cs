@@ -77,23 +77,23 @@ namespace CorePointCE.RulesOnCorePoint
 
             System.Data.DataRow[] rows;
 
-            // A tree row is matched by SID equal to the goal SID, not by PID.
-            rows = BS.TAIMEIDS.Tables["milestonetree"].Select("SID = " + perposeSID);
+            // A tree row is matched by its goal, PID.
+            rows = BS.TAIMEIDS.Tables["milestonetree"].Select("PID = " + perposeSID);
             if (rows.Length ==  0)
             {
-                // 新規行追加
-                System.Data.DataRow nr = BS.TAIMEIDS.Tables["milestonetree"].NewRow();
-
-                // 登録
+                // 登録: the milestone goes to the MileStone table through MileStoneMainrule, in
+                // the new row dr.
                 dr = BS.TAIMEIDS.Tables["MileStone"].NewRow();
                 MileStoneMainrule(ref BS, Year, SeasonSID, SeasonPID, monthSID, monthPID, perposeSID);
-                    // nr is added empty; the milestone data goes to the MileStone table through
-                    // MileStoneMainrule, in the new row dr.
-                    BS.TAIMEIDS.Tables["milestonetree"].Rows.Add(nr);
             }
             else
             {
-                rows[0]["PID"] = perposeSID;
+                // As in CreateMileStone, 0 means not set.
+                rows[0]["Year"] = Year;
+                rows[0]["SeasonSID"] = SeasonSID != 0 ? (object)SeasonSID : DBNull.Value;
+                rows[0]["SeasonPID"] = SeasonPID != 0 ? (object)SeasonPID : DBNull.Value;
+                rows[0]["monthSID"] = monthSID != 0 ? (object)monthSID : DBNull.Value;
+                rows[0]["monthPID"] = monthPID != 0 ? (object)monthPID : DBNull.Value;
             }
             // The two table names are passed as a pair to dataChange.
             BS.dataChange("milestonetree", "MileStone");

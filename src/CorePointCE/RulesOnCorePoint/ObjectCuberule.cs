@@ -261,8 +261,17 @@ namespace CorePointCE.RulesOnCorePoint
             if (dr1.Length != 0)
             {
 
-                // A missing row gives 0, so callers cannot tell "no entry" from "score 0".
-                return (int)dr1[0]["mindlevel"];
+                // A missing row or an empty mindlevel gives 0, so callers cannot tell "no entry"
+                // from "score 0".
+                if (dr1[0]["mindlevel"].ToString() == "")
+                {
+
+                    return 0;
+                }
+                else
+                {
+                    return (int)dr1[0]["mindlevel"];
+                }
             }
             else
             {
