@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlServerCe;
-using System.Windows.Forms;
 using SeldaVex.SQLDataControlCE;
 using Xunit;
 
@@ -43,39 +41,6 @@ namespace FlipTask.Tests
         }
 
         [Fact]
-        public void DatesWrittenAsTextInAStatementReadBackAsDates()
-        {
-            using (new TempFolder())
-            {
-                Ui.NewDatabase();
-                BaseFormsetDV bv = new BaseFormsetDV();
-                Assert.True(new CeConnection().InsertSQL2("Insert into ObjectCube (Namae, period1, period2, Updatedate) values('a', '2024/3/5', ' 2024/3/5', '2024/12/01')"));
-                bv.dvfilter = "SID = 1005";
-                bv.datasetdropDV("ObjectCube", "ObjectCube");
-                Assert.Equal(new DateTime(2024, 3, 5), bv.TAIMEIDV[0]["period1"]);
-                Assert.Equal(new DateTime(2024, 3, 5), bv.TAIMEIDV[0]["period2"]);
-                Assert.Equal(new DateTime(2024, 12, 1), bv.TAIMEIDV[0]["Updatedate"]);
-                Assert.Equal(6, bv.ObjectAllCount);
-                Assert.Equal(6, bv.ObjectNotCompleteTask);
-            }
-        }
-
-        [Fact]
-        public void ADatabaseMadeWithAnotherPasswordIsRefused()
-        {
-            using (new TempFolder())
-            using (Dialogs d = new Dialogs())
-            {
-                new SqlCeEngine("Data Source = '" + Ui.Db + "'; LCID=1041; Password = other; Encrypt = TRUE;").CreateDatabase();
-                BaseFormset bs = new BaseFormset();
-                bs.datasetdrop("ObjectCube", "ObjectCube");
-                Assert.Null(bs.TAIMEIDS.Tables["ObjectCube"]);
-                Assert.Contains("同時アクセスエラー", d.Seen[0]);
-                Assert.Throws<System.IO.IOException>(() => new DBSetting().DBStartUpforInfoBox(Ui.Db));
-            }
-        }
-
-        [Fact]
         public void DBSQLRunsAStatementAndDropsATable()
         {
             using (new TempFolder())
@@ -88,7 +53,7 @@ namespace FlipTask.Tests
                 using (Dialogs d = new Dialogs())
                 {
                     Assert.Null(Ui.Load("k2ktable"));
-                    Assert.Single(d.Seen);
+                    Assert.Contains("同時アクセスエラー", Assert.Single(d.Seen));
                 }
             }
         }

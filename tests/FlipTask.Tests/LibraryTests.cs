@@ -339,6 +339,7 @@ namespace FlipTask.Tests
 
             BS.InsertSQL("ObjectCube", "Update ObjectCube set StatusP = 100 where SID = " + task);
             BV.datasetdropDV("ObjectCube", "ObjectCube");
+            Assert.Equal(6, BV.ObjectAllCount);
             Assert.Equal(5, BV.ObjectNotCompleteTask);
             BV.datasetdrop("Statustable", "Statustable");
             BV.UserLevelID = 3;
