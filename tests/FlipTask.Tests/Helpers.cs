@@ -73,16 +73,6 @@ namespace FlipTask.Tests
     {
         public const string Db = @"\My Documents\CorePoint.sdf";
 
-        public static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
-
         public static object Get(object o, string name)
         {
             for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -113,13 +103,7 @@ namespace FlipTask.Tests
         {
             global::FlipTask.FlipTask form = new global::FlipTask.FlipTask();
             form.Show();
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (DateTime.Now < end && (((System.Windows.Forms.Timer)Get(form, "timerFormLoad")).Enabled || form.logic動作check))
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-            Pump(200);
+            Settle(form);
             return form;
         }
 
@@ -138,20 +122,27 @@ namespace FlipTask.Tests
             return bs.TAIMEIDS.Tables[table];
         }
 
-        /// <summary>Waits until no animation owns the layout.</summary>
+        /// <summary>
+        /// Handles the form's messages until its start-up, animations and every one of its timers
+        /// have finished, however long a busy machine takes; a form that never gets there fails.
+        /// </summary>
         public static void Settle(global::FlipTask.FlipTask form)
         {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            Pump(100);
-            while (DateTime.Now < end && (form.logic動作check || form.roundCheck || Timers(form)))
-                Pump(20);
-            Pump(100);
+            DateTime limit = DateTime.Now.AddMinutes(5);
+            do
+            {
+                if (DateTime.Now > limit)
+                    throw new TimeoutException("FlipTask never settled.");
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            while (form.logic動作check || form.roundCheck || Timers(form));
         }
 
         static bool Timers(global::FlipTask.FlipTask form)
         {
-            foreach (string name in new[] { "timerPanelBox", "timerPanelBoxClear", "timerPanelBoxtume", "timerPanelBoxbiido", "timerPanelBox高速移動", "timerPanelBoxAge", "timerPanelBoxmindleveltume", "timerInputBox", "timerControlPanel", "timerDataset", "timer処理待ち" })
-                if (((System.Windows.Forms.Timer)Get(form, name)).Enabled) return true;
+            foreach (FieldInfo f in form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                if (f.FieldType == typeof(System.Windows.Forms.Timer) && ((System.Windows.Forms.Timer)f.GetValue(form)).Enabled) return true;
             return false;
         }
 
@@ -177,7 +168,7 @@ namespace FlipTask.Tests
             Point screen = detail.PointToScreen(new Point(20 + dx, 5 + dy));
             Cursor.Position = screen;
             Mouse(detail, "MouseMove", 20 + dx, 5 + dy);
-            Pump(50);
+            Settle(form);
             Mouse(detail, "MouseUp", 20 + dx, 5 + dy);
             Settle(form);
         }
