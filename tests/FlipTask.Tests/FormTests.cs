@@ -12,7 +12,7 @@ namespace FlipTask.Tests
     public class FormTests : IDisposable
     {
         readonly TempFolder folder = new TempFolder();
-        readonly global::FlipTask.FlipTask form = Ui.FirstStart();
+        readonly global::FlipTask.FlipTask form = Ui.StartOnSamples();
 
         public void Dispose()
         {

@@ -206,11 +206,21 @@ namespace FlipTask.Tests
             return panel < 0 ? -1 : form.panelSID[panel];
         }
 
-        /// <summary>A new database with the first start's questions answered, and the form on it.</summary>
-        public static global::FlipTask.FlipTask FirstStart()
+        /// <summary>
+        /// A new database as the first start makes it, and the form started on it. The samples all
+        /// get the first one's Updatedate: made in one loop they share it, unless a busy machine
+        /// passes a second between two of them, and 新規順 then no longer shows them in SID order.
+        /// </summary>
+        public static global::FlipTask.FlipTask StartOnSamples()
         {
-            using (new Dialogs(DialogResult.Yes, DialogResult.OK))
-                return Start();
+            NewDatabase();
+            BaseFormset bs = new BaseFormset();
+            bs.datasetdrop("ObjectCube", "ObjectCube");
+            DataRowCollection rows = bs.TAIMEIDS.Tables["ObjectCube"].Rows;
+            foreach (DataRow row in rows)
+                row["Updatedate"] = rows[0]["Updatedate"];
+            bs.dataChange("ObjectCube", "ObjectCube");
+            return Start();
         }
     }
 }
