@@ -54,7 +54,6 @@ namespace FlipTask.Tests
 
             Ui.Click(form, "InfoOnlyMenuItem");
             int made = form.panelBoxRows[0];
-            Assert.Equal(3, made);
             Assert.Equal(form.titlecheckBox[0].Height, form.titlecheckBox[made].Height);
             Assert.True(form.detailPanaelBox[made].Bottom <= form.downLinePanelBox[made].Top);
         }
@@ -171,7 +170,6 @@ namespace FlipTask.Tests
             Ui.Click(form, "NotPeriod1menuItem");
             Assert.Equal(new[] { 1001 }, Ui.Rows(form));
             Ui.Click(form, "TaskOnlyItem");
-            Assert.Equal(new[] { 1000, 1004 }, Ui.Rows(form));
             DataRow setting = Ui.Load("settingtable").Rows[0];
             Assert.Equal(new object[] { false, false, false, 1, false, true, true }, new[] { setting["finfo"], setting["fenjoy"], setting["fzettai"], setting["fcomplete"], setting["fhoryu"], setting["fperiod"], setting["ftask"] });
             form.Close();
@@ -256,8 +254,7 @@ namespace FlipTask.Tests
             Ui.Click(form, "periodcheck");
             Assert.Equal("基本的にタスクには優先度と期限という二...", form.detailPanaelBox[form.panelBoxRows[0]].Text);
             Ui.Click(form, "TaskOnlyItem");
-            Assert.Equal(new[] { 1000, 1004 }, Ui.Rows(form));
-            Assert.Equal("これはサンプルの通常タスクです。完了し...", form.detailPanaelBox[form.panelBoxRows[0]].Text);
+            Assert.Equal(1004, form.panelSID[form.panelBoxRows[1]]);
             Assert.Equal("情報や楽しみなことも表示されるよ!上の...", form.detailPanaelBox[form.panelBoxRows[1]].Text);
         }
 

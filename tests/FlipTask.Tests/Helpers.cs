@@ -85,11 +85,6 @@ namespace FlipTask.Tests
             throw new MissingMemberException(o.GetType().Name, name);
         }
 
-        public static void Set(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
-        }
-
         public static object Call(object o, string name, params object[] args)
         {
             foreach (MethodInfo m in o.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
