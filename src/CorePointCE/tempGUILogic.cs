@@ -289,8 +289,7 @@ namespace CorePointCE
         {
             
             CorePointCE.Search.sortRow row = new CorePointCE.Search.sortRow();
-            // Same short limit as attributeChange: a SID above 32767 throws.
-            System.Data.DataRow[] rows = row.RowsortfromSID(ref BS.TAIMEIDS, "keywordstable", Convert.ToInt16(targetSID));
+            System.Data.DataRow[] rows = row.RowsortfromSID(ref BS.TAIMEIDS, "keywordstable", Convert.ToInt32(targetSID));
             if (rows.Length != 0)
             {
                 // An empty name skips the whole update, so details are not saved on their own

@@ -4849,24 +4849,24 @@ namespace FlipTask
 
         /// <summary>
         /// Chooses between completing and reopening from LeftMenuItem.Text, which
-        /// PanelTitle打ち消し線とfont設定 keeps matching the selected entry's StatusP. Convert.ToInt16
-        /// throws for SIDs above 32767. The reload runs on the next tick through timerDataset.
+        /// PanelTitle打ち消し線とfont設定 keeps matching the selected entry's StatusP. The reload
+        /// runs on the next tick through timerDataset.
         /// </summary>
         private void completeorNotcomplete処理fromSelectPanelnumber()
         {
             if (selectpanelnumber > -1)
             {
 
-                sidlabelText = Convert.ToInt16(panelSID[selectpanelnumber].ToString());
+                sidlabelText = Convert.ToInt32(panelSID[selectpanelnumber].ToString());
 
                 if (LeftMenuItem.Text.ToString() == "完了、作業終了")
                 {
-                    OR.taskComplete(ref BV, Convert.ToInt16(sidlabelText));
+                    OR.taskComplete(ref BV, Convert.ToInt32(sidlabelText));
                     PanelTitle打ち消し線とfont設定(selectpanelnumber, 100);
                 }
                 else if (LeftMenuItem.Text.ToString() == "未了に戻す")
                 {
-                    OR.taskNotComplete(ref BV, Convert.ToInt16(sidlabelText));
+                    OR.taskNotComplete(ref BV, Convert.ToInt32(sidlabelText));
                     PanelTitle打ち消し線とfont設定(selectpanelnumber, 0);
                 }
                 timerDataset.Enabled = true;

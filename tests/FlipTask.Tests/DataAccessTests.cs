@@ -32,6 +32,9 @@ namespace FlipTask.Tests
                 bs.datasetdrop("keywordstable", "keywordstable");
                 Assert.Equal("changed", bs.TAIMEIDS.Tables["keywordstable"].Rows[0]["Namae"]);
                 Assert.Equal(2, bs.TAIMEIDS.Tables["keywordstable"].Rows[0]["Lookupcount"]);
+                bs.TAIMEIDS.Tables["keywordstable"].Rows[0]["SID"] = 40000;
+                Assert.Equal(40000, bs.MAXSID("keywordstable"));
+                bs.TAIMEIDS.Tables["keywordstable"].RejectChanges();
 
                 bs.TAIMEIDS.Tables["keywordstable"].Rows[0].Delete();
                 bs.dataChange("keywordstable", "keywordstable");

@@ -163,10 +163,10 @@ namespace CorePointCE.GUILogic{
         /// </summary>
         public void CheckfromcustomList(ref BaseFormset BS, ListBox ls, ref CheckBox cb, ref int CheckID) {
             if (ls.SelectedValue != null) {
-                if (Convert.ToInt16(ls.SelectedValue.ToString()) > 1008) {
+                if (Convert.ToInt32(ls.SelectedValue.ToString()) > 1008) {
 
                     string str = ls.Text.ToString();
-                    int id = Convert.ToInt16(ls.SelectedValue.ToString());
+                    int id = Convert.ToInt32(ls.SelectedValue.ToString());
                     cb.Text = str;
                     CheckID = id;
                     sortRow sr = new sortRow();

@@ -151,7 +151,7 @@ namespace CorePointCE.RulesOnCorePoint
             keywordstablerule mps = new keywordstablerule();
             // The parent goal goes back to attribute 10 before the milestone is deleted, so it
             // shows up as a plain goal again.
-            mps.MileStoneClearfromPerpose(ref BS, Convert.ToInt16(parentsid) );
+            mps.MileStoneClearfromPerpose(ref BS, Convert.ToInt32(parentsid) );
             // Delete only marks the row; it is gone from the database only once dataChange saves
             // the table.
             mileRow[0].Delete();

@@ -53,8 +53,7 @@ namespace CorePointCE.RulesOnCorePoint
             {
 
 
-                // Convert.ToInt16 limits SIDs to 32767 here. A larger SID overflows.
-                i = Convert.ToInt16(ob[0]["SID"].ToString());
+                i = Convert.ToInt32(ob[0]["SID"].ToString());
                 //下側の表題テキストボックスに表示させるための代入
                 Namae = ob[0]["Namae"].ToString();
                 details = ob[0]["details"].ToString();
@@ -1669,9 +1668,8 @@ namespace CorePointCE.RulesOnCorePoint
 
             //このiは逆にObjectCubeのSIDとして機能してる
             rtablerule ir = new rtablerule();
-            // Convert.ToInt16 throws on a non-numeric perposesortSID and overflows above 32767, so
-            // the string must hold a small integer SID.
-            ir.ikConnectCreate(ref BS, Convert.ToInt16(perposesortSID), i);
+            // Convert.ToInt32 throws on a non-numeric perposesortSID, so the string must hold a SID.
+            ir.ikConnectCreate(ref BS, Convert.ToInt32(perposesortSID), i);
 
             BS.dataclear("iktable");
 

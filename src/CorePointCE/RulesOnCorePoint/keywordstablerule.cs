@@ -113,9 +113,7 @@ namespace CorePointCE.RulesOnCorePoint
         {
             CorePointCE.Search.sortRow row = new Search.sortRow();
            
-            // Convert.ToInt16 throws OverflowException for any SID above 32767, so goal SIDs have
-            // to stay inside the short range.
-            System.Data.DataRow[] rows = row.RowsortfromSID(ref BS.TAIMEIDS, "keywordstable",Convert.ToInt16(targetSID));
+            System.Data.DataRow[] rows = row.RowsortfromSID(ref BS.TAIMEIDS, "keywordstable",Convert.ToInt32(targetSID));
             if (rows.Length != 0)
             {
                 // Only the first matching row changes; if no row has this SID, nothing changes and

@@ -384,8 +384,7 @@ namespace SeldaVex.SQLDataControlCE
             int LastRow = TAIMEIDS.Tables[tablename].Rows.Count;
             LastRow--;
 
-            // Convert.ToInt16 limits the value to 32767. A larger SID throws OverflowException.
-            return Convert.ToInt16(TAIMEIDS.Tables[tablename].Rows[LastRow]["SID"].ToString());
+            return Convert.ToInt32(TAIMEIDS.Tables[tablename].Rows[LastRow]["SID"].ToString());
         }
         else
         {
