@@ -215,9 +215,8 @@ namespace CorePointCE
             string filterstg = "";
             for (int i = 0; i < row.Length; i++)
             {
-                // SIDs are joined with nothing between them, so 12 and 3 give "123", the same as 1
-                // and 23.
-                filterstg = filterstg+ row[i]["SID"];
+                // SIDs are joined by " , ", as GetAllSIDString joins them.
+                filterstg = filterstg == "" ? row[i]["SID"].ToString() : filterstg + " , " + row[i]["SID"];
             }
 
             CorePointCE.GUILogic.customlistbox cl = new CorePointCE.GUILogic.customlistbox();

@@ -85,9 +85,11 @@ namespace FlipTask.Tests
             {
                 kr.CreatePerpose(ref BS, "", "");
                 Assert.Contains("表題は入れないと登録できません。", d.Seen[0]);
+                kr.CreatePerposeWithk2kConnect(ref BS, "", "", goal - 1);
             }
             Reload();
             Assert.Equal(1011, BS.MAXSID("keywordstable"));
+            Assert.Equal(2, BS.TAIMEIDS.Tables["k2ktable"].Rows.Count);
         }
 
         [Fact]
@@ -129,7 +131,10 @@ namespace FlipTask.Tests
         {
             int goal = Goals(10);
             int first = Task(goal, "first"), second = Task(goal, "second");
+            using (new Dialogs())
+                Task(goal - 1, "");
             Assert.Equal(new object[] { first, second }, new[] { BS.TAIMEIDS.Tables["iktable"].Rows[0]["ISID"], BS.TAIMEIDS.Tables["iktable"].Rows[1]["ISID"] });
+            Assert.Equal(2, BS.TAIMEIDS.Tables["iktable"].Rows.Count);
 
             TaskcustomlistBox tasks = Hosted(new TaskcustomlistBox());
             tasks.TaskListupfromPerpose(ref BS, goal.ToString());
@@ -178,7 +183,12 @@ namespace FlipTask.Tests
             tasks.keyLogic(new KeyEventArgs(Keys.Up), ref BS);
             Assert.Equal(second, tasks.SelectedValue);
             Assert.Equal(second, tasks.customlistDV[0]["SID"]);
+            tasks.SelectedIndex = tasks.Items.Count - 1;
+            int last = (int)tasks.SelectedValue;
+            tasks.keyLogic(new KeyEventArgs(Keys.Down), ref BS);
+            Assert.Equal(-1, Ui.Load("ObjectCube").Select("SID = " + last)[0]["mindlevel"]);
 
+            tasks.SelectedValue = second;
             tasks.DeleteObjectCUBE(ref BS);
             Reload();
             Assert.Empty(BS.TAIMEIDS.Tables["ObjectCube"].Select("SID = " + second));
@@ -218,6 +228,11 @@ namespace FlipTask.Tests
             ms.milestoneSort(ref BS, "milestonetree");
             new MileStonerule().CreateChangeMileStone(ref BS, 2026, 1, 0, 0, 0, goal);
             new MileStonerule().CreateChangeMileStone(ref BS, 2028, 3, 0, 4, 0, goal - 2);
+            using (Dialogs d = new Dialogs())
+            {
+                ms.CreateMileStone(ref BS, 2027, 0, 0, 0, 0, 0);
+                Assert.Contains("目標が設定されてません。", Assert.Single(d.Seen));
+            }
             Reload();
             ms.milestoneSort(ref BS, "milestonetree");
             Assert.Equal(3, BS.TAIMEIDS.Tables["milestonetree"].Rows.Count);
@@ -244,6 +259,7 @@ namespace FlipTask.Tests
             r.k2kConnectCreate(ref BS, 1009, 1010);
             r.p2pConnectCreate(ref BS, 1009, 1010);
             r.perpoaecnConnectCreate(ref BS, 1009, 1000);
+            new CorePointCE.RulesOnCorePointsubこちらに新しいメソッドが入っている可能性あり.rtablerule().perpoaecnConnectCreate(ref BS, 1009, 1001);
             using (Dialogs d = new Dialogs())
             {
                 r.k2kConnectCreate(ref BS, 0, 1010);
@@ -254,6 +270,7 @@ namespace FlipTask.Tests
             Assert.Single(BS.TAIMEIDS.Tables["k2ktable"].Rows);
             Assert.Single(BS.TAIMEIDS.Tables["p2ptable"].Rows);
             Assert.Single(BS.TAIMEIDS.Tables["perposecntable"].Select("KID = 1009 and PID = 1000"));
+            Assert.Single(BS.TAIMEIDS.Tables["perposecntable"].Select("KID = 1009 and PID = 1001"));
 
             r.DeleteConnect(ref BS, "iktable", 1009);
             r.DeleteConnect(ref BS, "k2ktable", "1010");
@@ -278,7 +295,11 @@ namespace FlipTask.Tests
             Assert.Equal("abc", cr.SelectDatarow(ref BV, 1006)[0]["details"]);
             Assert.Equal(new DateTime(2024, 3, 6), row["period2"]);
 
-            cr.ChangeObjectCubeblogVersion(ref BV, 1000, "通常タスク(サンプル)", "これはサンプルの通常タスクです。完了したり削除してかまいません。", 0, 50, 0);
+            string title = "通常タスク(サンプル)", details = "これはサンプルの通常タスクです。完了したり削除してかまいません。";
+            cr.ChangeObjectCubeblogVersion(ref BV, 1000, title, details, 0, 50, 0);
+            object level = cr.SelectDatarow(ref BV, 1000)[0]["mindlevel"];
+            cr.ChangeObjectCubeblogVersion(ref BV, 1000, title, details, 0, 50, 0);
+            Assert.Equal(level, cr.SelectDatarow(ref BV, 1000)[0]["mindlevel"]);
             BV.InsertSQL2("Update ObjectCube set StatusP = NULL where SID = 1005");
             BV.datasetdropDV("ObjectCube", "ObjectCube");
             cr.ChangeObjectCubeblogVersion(ref BV, 1005, "new", "abc", 0, 0, 0, new DateTime(2024, 3, 5), new DateTime(2024, 3, 6));
@@ -306,6 +327,9 @@ namespace FlipTask.Tests
             Reload();
             Assert.Equal(6, new ObjectCuberule().mindlevelPointGet(ref BS, 1003));
             Assert.Empty(d.Seen);
+            Assert.Equal(1007, cr.ObjectCubeCreate(ref BV, "made", "", 0, 0, 0));
+            Assert.Equal(0, cr.ObjectCubeCreate(ref BV, "", "", 0, 0, 0));
+            Assert.Single(d.Seen);
             }
         }
 

@@ -348,6 +348,10 @@ namespace CorePointCE.GUILogic{
             if (ListboxSelecterror() == 0) {
                 int lbIndex = this.SelectedIndex;
                 lbIndex++;
+                // Past the last item there is none below.
+                if (lbIndex >= this.Items.Count) {
+                    return keyUpSID;
+                }
                 this.SelectedIndex = lbIndex;
                 if (this.SelectedValue != null) {
                     keyUpSID = (int)this.SelectedValue;

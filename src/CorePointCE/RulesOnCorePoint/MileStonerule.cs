@@ -16,7 +16,7 @@ namespace CorePointCE.RulesOnCorePoint
         private void MileStoneMainrule(ref BaseFormset BS, int Year, int SeasonSID, int SeasonPID, int monthSID, int monthPID, int perposeSID)
         {
             // 必須見出しが入ってない場合
-            if (perposeSID.ToString() == "")
+            if (perposeSID == 0)
             {
                 // 注意を表示して終了。
                 DialogBoxOpen("登録エラー", "目標が設定されてません。");

@@ -1209,10 +1209,9 @@ namespace CorePointCE.RulesOnCorePoint
                         if (dul == blog)
                         {
 
-                            // An unchanged entry is skipped only while both periods are still set.
-                            // A row with no periods always goes through the full update, and that
-                            // also bumps mindlevel again.
-                            if (dr[0]["period1"].ToString() != "" && dr[0]["period2"].ToString() != "")
+                            // This overload clears both periods, so an entry is unchanged only
+                            // when it has none; one with periods goes through the update.
+                            if (dr[0]["period1"].ToString() == "" && dr[0]["period2"].ToString() == "")
                             {
                                 return;
 
@@ -1461,6 +1460,12 @@ namespace CorePointCE.RulesOnCorePoint
 
             BV.dataclear(targettable);
 
+            // An empty title was refused and nothing was added, so there is no new SID: 0.
+            if (Namae == "")
+            {
+                return 0;
+            }
+
             // The table is reloaded from the database so that the row just added picks up the SID
             // assigned on save. The in-memory row handed to Rows.Add does not have it.
             BV.datasetdropDV("ObjectCube", "ObjectCube");
@@ -1486,6 +1491,11 @@ namespace CorePointCE.RulesOnCorePoint
 
             BV.dataclear(targettable);
 
+            if (Namae == "")
+            {
+                return 0;
+            }
+
             BV.datasetdropDV("ObjectCube", "ObjectCube");
 
             return (int)BV.TAIMEIDS.Tables["ObjectCube"].Rows[BV.TAIMEIDS.Tables["ObjectCube"].Rows.Count - 1]["SID"];
@@ -1505,6 +1515,11 @@ namespace CorePointCE.RulesOnCorePoint
 
             this.ObjectCubeMainrule(ref BV, Namae, details, 0, attribute, StatusP,  blog, period1);
             BV.dataclear(targettable);
+
+            if (Namae == "")
+            {
+                return 0;
+            }
 
             BV.datasetdropDV("ObjectCube", "ObjectCube");
 
@@ -1656,6 +1671,12 @@ namespace CorePointCE.RulesOnCorePoint
             this.ObjectCubeMainrule(ref BS, Namae, details, 1,attributeID, 0);
 
             BS.dataclear("ObjectCube");
+
+            // An empty title was refused and nothing was added, so nothing is linked.
+            if (Namae == "")
+            {
+                return;
+            }
 
             //親子関係の設定
             BS.datasetdrop("ObjectCube", "ObjectCube");

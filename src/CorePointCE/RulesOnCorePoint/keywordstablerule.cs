@@ -85,6 +85,12 @@ namespace CorePointCE.RulesOnCorePoint
             // 元にもどす
             BS.dataclear(targettable);
 
+            // An empty title was refused and no goal was added, so nothing is linked.
+            if (Namae == "")
+            {
+                return;
+            }
+
             // 新しいSIDによってリレーションテーブルを生成
             int newPerposeTableSID = -1;
             // The new row's SID is read back as the table's largest SID once the insert is saved,

@@ -111,7 +111,7 @@ namespace CorePointCE.RulesOnCorePointsubこちらに新しいメソッドが入
 
         public  void perpoaecnConnectCreate( ref BaseFormset BS, int ParentSID, int childSID)
         {
-            targettable = "iktable";
+            targettable = "perposecntable";
             dr = BS.TAIMEIDS.Tables[targettable].NewRow();
             rtableMainrule(ref BS, ParentSID, childSID);
         }
