@@ -2240,7 +2240,7 @@ namespace FlipTask
                             }
                             break;
                         }
-                        else if (panelBoxRows[maePanelBoxRowsID] != -1 || panelBoxRows[maePanelBoxRowsID] != -2)
+                        else if (panelBoxRows[maePanelBoxRowsID] != -1 && panelBoxRows[maePanelBoxRowsID] != -2)
                         {
                             timerPanelBoxtume.Enabled = true;
                             break;
@@ -2714,7 +2714,7 @@ namespace FlipTask
                         if (selectpanelbiidonumber.Length - 1 == i)
                         {
 
-                            if (selectpanelbiidonumber[i] > 0)
+                            if (selectpanelbiidonumber[i] >= 0)
                             {
                                 targetLocationY[i] = LocationPoint幅指定 * targetRowsbiido[i] + this.ObjectPanel.AutoScrollPosition.Y;
                                 nowPositionY[i] = panelBox[selectpanelbiidonumber[i]].Location.Y;
@@ -2761,7 +2761,7 @@ namespace FlipTask
                         else
                         {
 
-                            if (selectpanelbiidonumber[i] > 0)
+                            if (selectpanelbiidonumber[i] >= 0)
                             {
 
                                 targetLocationY[i] = LocationPoint幅指定 * targetRowsbiido[i] + this.ObjectPanel.AutoScrollPosition.Y;
@@ -2922,7 +2922,8 @@ namespace FlipTask
 
                         for (i = 0; i < BV.TAIMEIDV.Count; i++)
                         {
-                            maePanelBoxRowsID = maePanelBoxRowsID - i;
+                            // The row itself first, then one row further up each time.
+                            maePanelBoxRowsID = maePanelBoxRowsID - Math.Min(i, 1);
                             if (panelBoxRows[maePanelBoxRowsID] >= 0)
                             {
                                 break;
@@ -3174,7 +3175,7 @@ namespace FlipTask
             int returnno = 0;
             if (panelBoxRows[BV.TAIMEIDV.Count] < 0)
             {
-                for (int i = 0; i < BV.TAIMEIDV.Count; i++)
+                for (int i = 0; i <= BV.TAIMEIDV.Count; i++)
                 {
                     if (panelBoxRows[BV.TAIMEIDV.Count - i] > -1)
                     {
@@ -5157,7 +5158,7 @@ namespace FlipTask
                             if (timerPanelBoxClear.Enabled || timerPanelBoxtume.Enabled)
                             {
                                 
-                                if (panelBox[selectmovepanelnumber].Visible == true && select処理待ちpanelBox > -1)
+                                if (panelBox[selectmovepanelnumber].Visible == true && select処理待ちpanelBox == -1)
                                 {
                                     select処理待ちpanelBox = selectmovepanelnumber;
 
@@ -5266,7 +5267,7 @@ namespace FlipTask
                                 if (timerPanelBoxClear.Enabled || timerPanelBoxtume.Enabled)
                                 {
                                     
-                                    if (panelBox[selectmovepanelnumber].Visible == true && select処理待ちpanelBox > -1)
+                                    if (panelBox[selectmovepanelnumber].Visible == true && select処理待ちpanelBox == -1)
                                     {
                                         select処理待ちpanelBox = selectmovepanelnumber;
 
