@@ -31,6 +31,11 @@ namespace FlipTask
         private int sizeritu = Convert.ToInt16(global::FlipTask.Properties.Resources.sizebairitu.ToString());
         private int corePanelheight = Convert.ToInt16(global::FlipTask.Properties.Resources.LocationPointheight.ToString());
         private int detailheight = Convert.ToInt16(global::FlipTask.Properties.Resources.detailboxheight.ToString());
+        /// <summary>
+        /// The panels' title fonts, open and done, made once and shared by every title.
+        /// </summary>
+        private System.Drawing.Font titleFont = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+        private System.Drawing.Font titleFont打ち消し線 = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Strikeout);
 
         //ステータス状態
         //0は未還元。1は新規登録追加。2は変更加筆
@@ -1903,13 +1908,13 @@ namespace FlipTask
         {
             if (StatusP == 100)
             {
-                titlecheckBox[panelnumber].Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Strikeout);
+                titlecheckBox[panelnumber].Font = titleFont打ち消し線;
                 LeftMenuItem.Text = "未了に戻す";
                 menuItemComplete.Text = "未了に戻す";
             }
             else
             {
-                titlecheckBox[panelnumber].Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+                titlecheckBox[panelnumber].Font = titleFont;
                 LeftMenuItem.Text = "完了、作業終了";
                 menuItemComplete.Text = "完了、作業終了";
             }
