@@ -72,6 +72,7 @@ namespace FlipTask.Tests
             ((TextBox)Ui.Get(form, "detailTextBox")).Text = "abc";
             Ui.Click(form, "InputBtnMenu");
             Assert.Equal("abc", Entry(1005)["details"]);
+            Assert.Equal(0, Entry(1005)["attribute"]);
             ((TextBox)Ui.Get(form, "detailTextBox")).Text = "typed";
             using (Dialogs d = new Dialogs(DialogResult.Yes))
             {
