@@ -7,6 +7,7 @@ using CorePointCE.RulesOnCorePoint;
 using CorePointCE.Search;
 using SeldaVex.SQLDataControlCE;
 using Xunit;
+using Sub = CorePointCE.RulesOnCorePointsubこちらに新しいメソッドが入っている可能性あり;
 
 namespace FlipTask.Tests
 {
@@ -86,10 +87,14 @@ namespace FlipTask.Tests
                 kr.CreatePerpose(ref BS, "", "");
                 Assert.Contains("表題は入れないと登録できません。", d.Seen[0]);
                 kr.CreatePerposeWithk2kConnect(ref BS, "", "", goal - 1);
+                new Sub.keywordstablerule().CreatePerposeWithk2kConnect(ref BS, "", "", goal - 1);
             }
             Reload();
             Assert.Equal(1011, BS.MAXSID("keywordstable"));
             Assert.Equal(2, BS.TAIMEIDS.Tables["k2ktable"].Rows.Count);
+            new Sub.keywordstablerule().CreatePerposeWithk2kConnect(ref BS, "sub3", "", goal);
+            Reload();
+            Assert.Equal(1012, Assert.Single(BS.TAIMEIDS.Tables["k2ktable"].Select("CID <> 1010 and CID <> 1011"))["CID"]);
         }
 
         [Fact]
@@ -124,6 +129,11 @@ namespace FlipTask.Tests
             Assert.Equal(goal, new sortSID().SIDgetfromCombobox(goals));
             combo.cbselectedChange(ref BS, ref goals, ref cost);
             Assert.Equal(0, cost.SelectedIndex);
+
+            BS.InsertSQL2("Update keywordstable set SID = 40000 where SID = " + goal);
+            Reload();
+            new Sub.keywordstablerule().TaskAllCompleteOnPerpose(ref BS, 40000);
+            Assert.Equal(40, Ui.Load("keywordstable").Select("SID = 40000")[0]["attribute"]);
         }
 
         [Fact]
@@ -231,11 +241,17 @@ namespace FlipTask.Tests
             using (Dialogs d = new Dialogs())
             {
                 ms.CreateMileStone(ref BS, 2027, 0, 0, 0, 0, 0);
-                Assert.Contains("目標が設定されてません。", Assert.Single(d.Seen));
+                new Sub.MileStonerule().CreateMileStone(ref BS, 2027, 0, 0, 0, 0, 0);
+                Assert.Equal(2, d.Seen.Count);
+                Assert.All(d.Seen, s => Assert.Contains("目標が設定されてません。", s));
             }
+            new Sub.MileStonerule().CreateChangeMileStone(ref BS, 2029, 0, 0, 0, 0, goal - 3);
+            new Sub.MileStonerule().CreateChangeMileStone(ref BS, 2027, 4, 0, 0, 0, goal - 1);
             Reload();
             ms.milestoneSort(ref BS, "milestonetree");
-            Assert.Equal(3, BS.TAIMEIDS.Tables["milestonetree"].Rows.Count);
+            Assert.Equal(4, BS.TAIMEIDS.Tables["milestonetree"].Rows.Count);
+            Assert.Equal(2029, BS.TAIMEIDS.Tables["milestonetree"].Select("PID = " + (goal - 3))[0]["Year"]);
+            Assert.Equal(4, BS.TAIMEIDS.Tables["milestonetree"].Select("PID = " + (goal - 1))[0]["SeasonSID"]);
             DataRow stored = BS.TAIMEIDS.Tables["milestonetree"].Select("PID = " + goal)[0];
             Assert.Equal(new object[] { 2026, 1 }, new[] { stored["Year"], stored["SeasonSID"] });
             DataRow added = BS.TAIMEIDS.Tables["milestonetree"].Select("PID = " + (goal - 2))[0];

@@ -75,10 +75,17 @@ namespace CorePointCE.RulesOnCorePointsubこちらに新しいメソッドが入
             // 元にもどす
             BS.dataclear(targettable);
 
+            // An empty title was refused and no goal was added, so nothing is linked.
+            if (Namae == "")
+            {
+                return;
+            }
+
             // 新しいSIDによってリレーションテーブルを生成
             int newSID = -1;
             // The new SID is taken as the largest SID after the save, so another insert in between
             // would link the wrong goal.
+            BS.datasetdrop(targettable, targettable);
             newSID = BS.MAXSID(targettable);
 
             rtablerule connectrule = new rtablerule();
@@ -111,8 +118,7 @@ namespace CorePointCE.RulesOnCorePointsubこちらに新しいメソッドが入
         private void attributeChange(ref BaseFormset BS, int targetSID, int attribute)
         {
             CorePointCE.Search.sortRow finder = new CorePointCE.Search.sortRow();
-            // Convert.ToInt16 overflows for a SID above 32767.
-            System.Data.DataRow[] found = finder.RowsortfromSID(ref BS.TAIMEIDS, "keywordstable", Convert.ToInt16(targetSID));
+            System.Data.DataRow[] found = finder.RowsortfromSID(ref BS.TAIMEIDS, "keywordstable", Convert.ToInt32(targetSID));
             // A SID with no row does nothing, and nothing is saved.
             if (found.Length != 0)
             {
@@ -151,7 +157,7 @@ namespace CorePointCE.RulesOnCorePointsubこちらに新しいメソッドが入
         private void MileStoneMainrule(ref BaseFormset BS, int Year, int SeasonSID, int SeasonPID, int monthSID, int monthPID, int perposeSID)
         {
             // 必須見出しが入ってない場合
-            if (perposeSID.ToString() == "")
+            if (perposeSID == 0)
             {
                 // 注意を表示して終了。
                 DialogBoxOpen("登録エラー", "目標が設定されてません。");
@@ -185,21 +191,24 @@ namespace CorePointCE.RulesOnCorePointsubこちらに新しいメソッドが入
 
         public void CreateChangeMileStone(ref BaseFormset BS, int Year, int SeasonSID, int SeasonPID, int monthSID, int monthPID, int perposeSID)
         {
-            System.Data.DataRow[] treeRows = BS.TAIMEIDS.Tables["milestonetree"].Select("SID = " + perposeSID);
+            // A tree row is matched by its goal, PID.
+            System.Data.DataRow[] treeRows = BS.TAIMEIDS.Tables["milestonetree"].Select("PID = " + perposeSID);
             if (treeRows.Length == 0)
             {
-                // 新規行追加
-                System.Data.DataRow treeRow = BS.TAIMEIDS.Tables["milestonetree"].NewRow();
+                // 新規行追加: the milestone goes to the MileStone table in dr.
+                dr = BS.TAIMEIDS.Tables["MileStone"].NewRow();
 
                 // 登録
                 MileStoneMainrule(ref BS, Year, SeasonSID, SeasonPID, monthSID, monthPID, perposeSID);
-                // The tree row added here is empty; the milestone values went to the table through
-                // dr.
-                BS.TAIMEIDS.Tables["milestonetree"].Rows.Add(treeRow);
             }
             else
             {
-                treeRows[0]["PID"] = perposeSID;
+                // As in CreateMileStone, 0 means not set.
+                treeRows[0]["Year"] = Year;
+                treeRows[0]["SeasonSID"] = SeasonSID != 0 ? (object)SeasonSID : DBNull.Value;
+                treeRows[0]["SeasonPID"] = SeasonPID != 0 ? (object)SeasonPID : DBNull.Value;
+                treeRows[0]["monthSID"] = monthSID != 0 ? (object)monthSID : DBNull.Value;
+                treeRows[0]["monthPID"] = monthPID != 0 ? (object)monthPID : DBNull.Value;
             }
             BS.dataChange("milestonetree", "MileStone");
         }
@@ -245,7 +254,7 @@ namespace CorePointCE.RulesOnCorePointsubこちらに新しいメソッドが入
 
             keywordstablerule perposerule = new keywordstablerule();
             // The parent goal goes back to attribute 10 before the milestone row is deleted.
-            perposerule.MileStoneClearfromPerpose(ref BS, Convert.ToInt16(parentSID));
+            perposerule.MileStoneClearfromPerpose(ref BS, Convert.ToInt32(parentSID));
             targetRows[0].Delete();
 
             BS.dataChange(targettable, targettable);
