@@ -147,8 +147,7 @@ namespace CorePointCE
         public void barpercentSet(ref DataView dv, ref ProgressBar pb, int attributeID)
         {
             // Example: 8 rows in the view and 3 at StatusP 100 gives 3/8 = 37.5%, which becomes
-            // 37. An empty view gives 0/0 = NaN, and the cast of NaN gives an undefined value that
-            // can set the bar out of range.
+            // 37. An empty view, with no tasks, shows 0.
             double All = 0;
              // The total has to be read before the filter below makes the view smaller.
              All = dv.Count;
@@ -163,7 +162,7 @@ namespace CorePointCE
             }
             double Completioption = 0;
             Completioption = dv.Count;
-            double percent = Completioption / All;
+            double percent = All == 0 ? 0 : Completioption / All;
             percent *= 100;
             long intg = (long)percent;
             
