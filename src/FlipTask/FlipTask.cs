@@ -28,9 +28,9 @@ namespace FlipTask
         //-------//
 
         //サイズ表示系
-        private int sizeritu = Convert.ToInt16(global::FlipTask.Properties.Resources.sizebairitu.ToString());
-        private int corePanelheight = Convert.ToInt16(global::FlipTask.Properties.Resources.LocationPointheight.ToString());
-        private int detailheight = Convert.ToInt16(global::FlipTask.Properties.Resources.detailboxheight.ToString());
+        private int sizeritu = Convert.ToInt16(global::FlipTask.Properties.Resources.sizebairitu);
+        private int corePanelheight = Convert.ToInt16(global::FlipTask.Properties.Resources.LocationPointheight);
+        private int detailheight = Convert.ToInt16(global::FlipTask.Properties.Resources.detailboxheight);
         /// <summary>
         /// The panels' title fonts, open and done, made once and shared by every title.
         /// </summary>
@@ -1698,7 +1698,7 @@ namespace FlipTask
                     // below.
                     System.DateTime period1can = (System.DateTime)rows[setno]["period1"];
                     //曜日の算出
-                    string youbi = "日月火水木金土".Substring(int.Parse(((int)period1can.DayOfWeek).ToString("d")), 1);
+                    string youbi = "日月火水木金土".Substring((int)period1can.DayOfWeek, 1);
                     string perioddate = "期限：" + period1can.Year + "年" + period1can.Month + "月" + period1can.Day + "日(" + youbi + ")";
 
                     return perioddate;
@@ -1738,7 +1738,7 @@ namespace FlipTask
                 {
                     System.DateTime period1can = (System.DateTime)rows[setno]["period1"];
                     //曜日の算出
-                    string youbi = "日月火水木金土".Substring(int.Parse(((int)period1can.DayOfWeek).ToString("d")), 1);
+                    string youbi = "日月火水木金土".Substring((int)period1can.DayOfWeek, 1);
                     string perioddate = "期限：" + period1can.Year + "年" + period1can.Month + "月" + period1can.Day + "日(" + youbi + ")";
                     return perioddate;
 
@@ -1967,7 +1967,6 @@ namespace FlipTask
             this.downLinePanelBox[i] = new System.Windows.Forms.Panel();
             this.lightPanel[i] = new System.Windows.Forms.Panel();
             this.hajikiflag[i] = false;
-            this.hajikiflag[i] = false;
             int yset = LocationPoint幅指定 * i;
             // 
             // panelBox[i]
@@ -2023,7 +2022,7 @@ namespace FlipTask
             this.detailPanaelBox[i].ForeColor = System.Drawing.Color.DimGray;
             this.detailPanaelBox[i].Location = new System.Drawing.Point(0, 30 * sizeritu + 30 * sizeritu);
             this.detailPanaelBox[i].Name = "detailPnaelBox" + i.ToString();
-            this.detailPanaelBox[i].Size = new System.Drawing.Size(240 * sizeritu, 13 * sizeritu);
+            this.detailPanaelBox[i].Size = new System.Drawing.Size(240 * sizeritu, detailheight * sizeritu);
 
             PanelBoxbuild(i);
 
@@ -2153,7 +2152,7 @@ namespace FlipTask
             this.detailPanaelBox[i].ForeColor = System.Drawing.SystemColors.ControlDark;
             this.detailPanaelBox[i].Location = new System.Drawing.Point(0, 30 * sizeritu + 30 * sizeritu);
             this.detailPanaelBox[i].Name = "detailPnaelBox" + i.ToString();
-            this.detailPanaelBox[i].Size = new System.Drawing.Size(240 * sizeritu, 13 * sizeritu);
+            this.detailPanaelBox[i].Size = new System.Drawing.Size(240 * sizeritu, detailheight * sizeritu);
   
             PanelBoxbuild(i);
 
@@ -2979,9 +2978,8 @@ namespace FlipTask
                         {
 
                             //　移動速度
-                            int ABC;
-                            ABC = (panelBox[panelBoxRows[panelboxPositiontumeRowsID]].Location.Y) - 15*sizeritu;
-                            panelBox[panelBoxRows[panelboxPositiontumeRowsID]].Location = new System.Drawing.Point(Xtume, ABC);
+                            int Ytume = panelBox[panelBoxRows[panelboxPositiontumeRowsID]].Location.Y - 15*sizeritu;
+                            panelBox[panelBoxRows[panelboxPositiontumeRowsID]].Location = new System.Drawing.Point(Xtume, Ytume);
                             timerPanelBoxtume.Enabled = true;
                         }
                     }
@@ -3060,7 +3058,7 @@ namespace FlipTask
                     Location.Y + 30*sizeritu + 30*sizeritu;
             }
 
-            int ABC;
+            int Ytume;
 
             if (panelboxPositionmindlevelRowsID < InfoRowsDVCount)
             {
@@ -3091,8 +3089,8 @@ namespace FlipTask
                 }
                 else
                 {
-                    ABC = panelBox[panelBoxRows[panelboxPositionmindlevelRowsID]].Location.Y - 10*sizeritu;
-                    panelBox[panelBoxRows[panelboxPositionmindlevelRowsID]].Location = new System.Drawing.Point(Xtume, ABC);
+                    Ytume = panelBox[panelBoxRows[panelboxPositionmindlevelRowsID]].Location.Y - 10*sizeritu;
+                    panelBox[panelBoxRows[panelboxPositionmindlevelRowsID]].Location = new System.Drawing.Point(Xtume, Ytume);
                     return;
                 }
             }
@@ -3428,21 +3426,21 @@ namespace FlipTask
                         int setpanelno;
                         setpanelno = selectpanelbiidonumber.Length + 1;
 
+                        int[] newtargetLocationY = new int[setpanelno];
+                        Array.Copy(targetLocationY, newtargetLocationY, targetLocationY.Length);
+                        targetLocationY = newtargetLocationY;
+
+                        int[] newnowPositionY = new int[setpanelno];
+                        Array.Copy(nowPositionY, newnowPositionY, nowPositionY.Length);
+                        nowPositionY = newnowPositionY;
+
                         int[] newselectpanelbiidonumber = new int[setpanelno];
-                        Array.Copy(targetLocationY, newselectpanelbiidonumber, targetLocationY.Length);
-                        targetLocationY = newselectpanelbiidonumber;
+                        Array.Copy(selectpanelbiidonumber, newselectpanelbiidonumber, selectpanelbiidonumber.Length);
+                        selectpanelbiidonumber = newselectpanelbiidonumber;
 
-                        int[] newselectpanelbiidonumber2 = new int[setpanelno];
-                        Array.Copy(nowPositionY, newselectpanelbiidonumber2, nowPositionY.Length);
-                        nowPositionY = newselectpanelbiidonumber2;
-
-                        int[] newselectpanelbiidonumber3 = new int[setpanelno];
-                        Array.Copy(selectpanelbiidonumber, newselectpanelbiidonumber3, selectpanelbiidonumber.Length);
-                        selectpanelbiidonumber = newselectpanelbiidonumber3;
-
-                        int[] newselectpanelbiidonumber4 = new int[setpanelno];
-                        Array.Copy(targetRowsbiido, newselectpanelbiidonumber4, targetRowsbiido.Length);
-                        targetRowsbiido = newselectpanelbiidonumber4;
+                        int[] newtargetRowsbiido = new int[setpanelno];
+                        Array.Copy(targetRowsbiido, newtargetRowsbiido, targetRowsbiido.Length);
+                        targetRowsbiido = newtargetRowsbiido;
 
                         nowPositionY[setpanelno - 1] = panelBox[selectmovepanelnumber].Location.Y;
                         targetLocationY[setpanelno - 1] = LocationPoint幅指定 * selectmoveRowsnumber + this.ObjectPanel.AutoScrollPosition.Y;
@@ -3549,9 +3547,9 @@ namespace FlipTask
                 logic動作check = true;
                 timerCursor停止処理();
                 int Yset;
-                Point gas = panelBox[panelboxPositionclearPanelID].Location;
+                Point nowPoint = panelBox[panelboxPositionclearPanelID].Location;
 
-                Yset = gas.Y;
+                Yset = nowPoint.Y;
 
                 XsetClear = panelBox[panelboxPositionclearPanelID].Location.X;
 
@@ -3943,7 +3941,6 @@ namespace FlipTask
         {
             if (mousemove動作チェック >= 1 && mousemove動作チェック <= 2)//動作させたのみチェック先にかぶせ初期化。
             {
-                string ss = ((Control)sender).Name;
                 if (roundCheck == false)
                 {
                     if (kousokuidoCheck == false)
@@ -4638,7 +4635,7 @@ namespace FlipTask
         private void InputPanel初期化()
         {
             this.InputPanel.Location = new System.Drawing.Point(-240 * sizeritu,
-               30 * sizeritu);
+               InputPanelY);
             InputBtnMenu.Text = "登録";
             sidlabelText = -1;
             NamaeTextBox.Text = "";
@@ -4863,16 +4860,16 @@ namespace FlipTask
             if (selectpanelnumber > -1)
             {
 
-                sidlabelText = Convert.ToInt32(panelSID[selectpanelnumber].ToString());
+                sidlabelText = panelSID[selectpanelnumber];
 
-                if (LeftMenuItem.Text.ToString() == "完了、作業終了")
+                if (LeftMenuItem.Text == "完了、作業終了")
                 {
-                    OR.taskComplete(ref BV, Convert.ToInt32(sidlabelText));
+                    OR.taskComplete(ref BV, sidlabelText);
                     PanelTitle打ち消し線とfont設定(selectpanelnumber, 100);
                 }
-                else if (LeftMenuItem.Text.ToString() == "未了に戻す")
+                else if (LeftMenuItem.Text == "未了に戻す")
                 {
-                    OR.taskNotComplete(ref BV, Convert.ToInt32(sidlabelText));
+                    OR.taskNotComplete(ref BV, sidlabelText);
                     PanelTitle打ち消し線とfont設定(selectpanelnumber, 0);
                 }
                 timerDataset.Enabled = true;
@@ -4981,7 +4978,7 @@ namespace FlipTask
         private void detail詳細表示ロジックコア()
         {
             InputPanel.Location = new System.Drawing.Point(-240 * sizeritu,
-                30 * sizeritu);
+                InputPanelY);
             System.Data.DataRow[] rows = null;
             rows = OR.SelectDatarow(ref BV, panelSID[selectpanelnumber]);
             if (rows.Length != 0)
@@ -5417,7 +5414,7 @@ namespace FlipTask
             if (sidlabelText.ToString() != "" || sidlabelText != -1)
             {
 
-                if (MessageBox.Show(("『" + NamaeTextBox.Text.ToString() + "』を削除します。"),
+                if (MessageBox.Show(("『" + NamaeTextBox.Text + "』を削除します。"),
                     ("情報の削除"),
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Question,
