@@ -148,9 +148,8 @@ namespace CorePointCE
         {
             // Example: 8 rows in the view and 3 at StatusP 100 gives 3/8 = 37.5%, which becomes
             // 37. An empty view, with no tasks, shows 0.
-            double All = 0;
-             // The total has to be read before the filter below makes the view smaller.
-             All = dv.Count;
+            // The total has to be read before the filter below makes the view smaller.
+            double All = dv.Count;
             if (attributeID == 4)
             {
                 dv.RowFilter = "StatusP = 100 and attribute = " + attributeID;
@@ -160,13 +159,10 @@ namespace CorePointCE
             {
                 dv.RowFilter = "StatusP = 100";
             }
-            double Completioption = 0;
-            Completioption = dv.Count;
+            double Completioption = dv.Count;
             double percent = All == 0 ? 0 : Completioption / All;
             percent *= 100;
-            long intg = (long)percent;
-            
-            pb.Value = (int)intg;
+            pb.Value = (int)percent;
             // The filter goes back to what dvset left, so the list box shows all rows again.
             if (attributeID == 4)
             {

@@ -118,7 +118,7 @@ namespace CorePointCE.RulesOnCorePointsubこちらに新しいメソッドが入
         private void attributeChange(ref BaseFormset BS, int targetSID, int attribute)
         {
             CorePointCE.Search.sortRow finder = new CorePointCE.Search.sortRow();
-            System.Data.DataRow[] found = finder.RowsortfromSID(ref BS.TAIMEIDS, "keywordstable", Convert.ToInt32(targetSID));
+            System.Data.DataRow[] found = finder.RowsortfromSID(ref BS.TAIMEIDS, "keywordstable", targetSID);
             // A SID with no row does nothing, and nothing is saved.
             if (found.Length != 0)
             {

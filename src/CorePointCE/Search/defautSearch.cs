@@ -30,7 +30,7 @@ namespace CorePointCE.Search
             // コンボボックスでアイテムが選択されてるか。
             if (cb.SelectedItem != null)
             {
-                // コンボボックスのValueの型が適合does not the parentの場合エラーの原因
+                // コンボボックスのValueの型が適合しない場合エラーの原因
 
                 if (cb.SelectedValue.ToString() != "System.Data.DataRowView")
                 {

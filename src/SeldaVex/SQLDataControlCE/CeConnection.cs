@@ -165,7 +165,6 @@ namespace SeldaVex.SQLDataControlCE
             myConn.Dispose();
             Com.Dispose();
             myConn.Dispose();
-            string stringtest = string.Empty;
           }
       }
     }
