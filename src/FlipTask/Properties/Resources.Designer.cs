@@ -48,7 +48,7 @@ namespace FlipTask.Properties {
         }
         
         /// <summary>
-        ///   dictionaryForm2 に類似しているローカライズされた文字列を検索します。
+        ///   13 に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string detailboxheight {
             get {
@@ -57,7 +57,7 @@ namespace FlipTask.Properties {
         }
         
         /// <summary>
-        ///   dictionaryForm1 に類似しているローカライズされた文字列を検索します。
+        ///   350 に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string formheight {
             get {
@@ -66,7 +66,7 @@ namespace FlipTask.Properties {
         }
         
         /// <summary>
-        ///   dictionaryForm4 に類似しているローカライズされた文字列を検索します。
+        ///   30 に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string LocationPointheight {
             get {
@@ -75,7 +75,7 @@ namespace FlipTask.Properties {
         }
         
         /// <summary>
-        ///   dictionaryForm3 に類似しているローカライズされた文字列を検索します。
+        ///   1 に類似しているローカライズされた文字列を検索します。
         /// </summary>
         internal static string sizebairitu {
             get {
