@@ -7,7 +7,7 @@ using Xunit;
 namespace FlipTask.Tests
 {
     /// <summary>
-    /// FlipTask's jobs F2 to F14, driving the real form under Xvfb as clicks, taps and keys reach it.
+    /// FlipTask's jobs, driving the real form under Xvfb as clicks, taps and keys reach it.
     /// </summary>
     public class FormTests : IDisposable
     {
